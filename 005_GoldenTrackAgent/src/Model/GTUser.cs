@@ -1,0 +1,75 @@
+namespace GoldenTrackAgent.Model
+{
+	/// <summary>
+	/// Summary description for GTUser.
+	/// </summary>
+	public class GTUser
+	{
+		string m_sName;
+		string m_sMail;
+		string m_sLogin;
+		bool m_bIsGroup;
+		
+		/// <summary>
+		/// A user starts as not a group; it is flagged as a group only when the user database says
+		/// so.
+		/// </summary>
+		public GTUser(string login)
+		{
+			this.m_sLogin = login;
+			this.m_bIsGroup = false;
+		}
+
+		public string Name
+		{
+			get
+			{
+				return this.m_sName;
+			}
+
+			set
+			{
+				this.m_sName = value;
+			}
+		}
+
+		public string Login
+		{
+			get
+			{				
+				return this.m_sLogin;
+			}
+
+			set
+			{
+				this.m_sLogin = value;
+			}
+		}
+
+		public string Mail
+		{
+			get
+			{
+				return this.m_sMail;
+			}
+
+			set
+			{
+				this.m_sMail = value;
+			}
+		}
+
+		public bool IsGroup
+		{			
+			get
+			{
+				return this.m_bIsGroup;
+			}
+
+			set
+			{
+				this.m_bIsGroup = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace AlvoVex.Apps.Web.GoldenNews
+{
+	public class FinishEventArgs : BackEventArgs {
+		public FinishEventArgs() {}
+	}
+}

@@ -1,0 +1,77 @@
+using System;
+using System.ComponentModel;
+using System.Web;
+using System.Web.SessionState;
+using AlvoVex.GoldenPortal.Connected;
+
+namespace AlvoVex.GoldenPortal.Web
+{
+	/// <summary>
+	/// Summary description for Global.
+	/// </summary>
+	public class Global : System.Web.HttpApplication
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		public Global()
+		{
+			InitializeComponent();
+		}	
+		
+		protected virtual void Application_Start(Object sender, EventArgs e)
+		{
+
+		}
+ 
+		protected virtual void Session_Start(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected virtual void Application_BeginRequest(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected virtual void Application_EndRequest(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected virtual void Application_AuthenticateRequest(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected virtual void Application_Error(Object sender, EventArgs e)
+		{
+
+		}	
+		
+		protected virtual void Session_End(Object sender, EventArgs e) {
+			ConnectedApplicationManager oManager = (ConnectedApplicationManager) Session["Portal"];
+			if (oManager != null) {
+				oManager.Logout();
+			}
+		}
+
+		protected virtual void Application_End(Object sender, EventArgs e)
+		{
+
+		}
+			
+		#region Web Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.components = new System.ComponentModel.Container();
+		}
+		#endregion
+	}
+}
