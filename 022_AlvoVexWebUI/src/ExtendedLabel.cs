@@ -50,7 +50,7 @@ namespace AlvoVex.Web.UI
 		[CategoryAttribute("ExtendedLabel")]
 		[DescriptionAttribute("Retorna/Define o texto a ser exibido."), 
         System.Web.UI.PersistenceMode(System.Web.UI.PersistenceMode.EncodedInnerDefaultProperty),
-        EditorAttribute(typeof(AlvoVex.Web.UI.Web.UI.Design.MultilineTextEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        EditorAttribute(typeof(System.ComponentModel.Design.MultilineStringEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public override string Text
 		{
 			get

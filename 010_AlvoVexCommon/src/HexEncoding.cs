@@ -1,0 +1,20 @@
+namespace AlvoVex.Common
+{
+    using System;
+    using System.Globalization;
+
+    public class HexEncoding
+    {
+        /// <summary>
+        /// Converts two hex digits into a byte; a bad digit raises FormatException.
+        /// </summary>
+        public static byte HexToByte(string hex)
+        {
+            if (hex == null || hex.Length != 2)
+            {
+                throw new FormatException(hex);
+            }
+            return byte.Parse(hex, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture);
+        }
+    }
+}
