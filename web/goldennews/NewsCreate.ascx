@@ -1,0 +1,15 @@
+<%@ Control Language="C#" Inherits="AlvoVex.Apps.Web.GoldenNews.NewsCreate" %>
+<%@ Register TagPrefix="wc" Namespace="AlvoVex.Web.UI" Assembly="AlvoVex.Web.UI" %>
+<%@ Register TagPrefix="ftb" Namespace="FreeTextBoxControls" Assembly="FreeTextBox" %>
+<%@ Register TagPrefix="gn" TagName="NewsEditContexts" Src="NewsEditContexts.ascx" %>
+<table class="gn_form">
+	<tr><td>Data</td><td><wc:PopupCalendar id="cldDate" runat="server" /></td></tr>
+	<tr><td>Título</td><td><asp:TextBox id="txtHeadline" runat="server" Columns="60" /></td></tr>
+	<tr><td>Destaque</td><td><asp:CheckBox id="chkIsHeadline" runat="server" /></td></tr>
+	<tr><td>Resumo</td><td><asp:TextBox id="txtSummary" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></td></tr>
+	<tr><td>Texto</td><td><ftb:FreeTextBox id="txtText" runat="server" /></td></tr>
+	<tr><td>Autor</td><td><asp:TextBox id="txtAuthor" runat="server" Columns="40" /></td></tr>
+	<tr><td>Fonte</td><td><asp:TextBox id="txtSource" runat="server" Columns="40" /></td></tr>
+	<tr><td>Contextos</td><td><gn:NewsEditContexts id="objNewsEditContexts" runat="server" /></td></tr>
+</table>
+<div class="gn_actions"><asp:ImageButton id="btnSubmit" runat="server" AlternateText="Salvar" /></div>
