@@ -1,10 +1,10 @@
 <style type="text/css">@import url(Styles/GoldenAccessManager.css);</style>
 <%@ Control Language="c#" AutoEventWireup="false" Codebehind="DelegateWebControl.ascx.cs" Inherits="AlvoVex.Apps.Web.GoldenAccessManager.DelegateWebControl" TargetSchema="http://schemas.microsoft.com/intellisense/ie5"%>
-<%@ Register TagPrefix="GC" Namespace="AlvoVex.GoldenControls.Web.UI" Assembly="AlvoVex.GoldenControls" %>
+<%@ Register TagPrefix="GC" Namespace="AlvoVex.GoldenControls.Web.UI" Assembly="AlvoVex.GoldenControls.Web.UI" %>
 <%@ Register TagPrefix="uc1" TagName="MemberIdWebControl" Src="MemberIdWebControl.ascx" %>
 
 <div style="PADDING: 0.45em; BACKGROUND-COLOR: #fff7e5; BORDER: 1px solid gray; FONT-WEIGHT: bold">Deverá ser especificado o membro que irá herdar o registro acesso do membro deletado</div>
-<GC:MESSAGE ID="objMessage" Runat="server"></GC:MESSAGE>
+<GC:MessageControl ID="objMessage" Runat="server"></GC:MessageControl>
 <P>
     <TABLE cellSpacing="0" cellPadding="0" width="100%">
         <TR>

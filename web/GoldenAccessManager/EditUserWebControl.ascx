@@ -1,0 +1,12 @@
+<%@ Control Language="c#" AutoEventWireup="false" Inherits="AlvoVex.Apps.Web.GoldenAccessManager.EditUserWebControl" %>
+<%@ Register TagPrefix="uc1" TagName="GroupsSelectionWebControl" Src="GroupsSelectionWebControl.ascx" %>
+<table class="gam_table_fields" cellSpacing="0" cellPadding="4" width="100%">
+	<tr><td class="gam_form_label" width="30%">Nome:</td><td><asp:TextBox id="txtName" runat="server" Width="80%"></asp:TextBox></td></tr>
+	<tr><td class="gam_form_label">E-mail:</td><td><asp:TextBox id="txtEMail" runat="server" Width="80%"></asp:TextBox></td></tr>
+	<tr><td class="gam_form_label">Opções:</td><td>
+		<asp:CheckBox id="chkIsAdm" runat="server" Text="Administrador"></asp:CheckBox><br>
+		<asp:CheckBox id="chkDisabled" runat="server" Text="Desabilitado"></asp:CheckBox><br>
+		<asp:CheckBox id="chkChangePassword" runat="server" Text="Trocar a senha no próximo acesso"></asp:CheckBox></td></tr>
+	<tr><td class="gam_form_label">Grupos:</td><td><uc1:GroupsSelectionWebControl id="objGroupsSelectionWebControl" runat="server"></uc1:GroupsSelectionWebControl></td></tr>
+</table>
+<p align="center"><asp:Button id="btnOk" runat="server" Text="Salvar"></asp:Button></p>

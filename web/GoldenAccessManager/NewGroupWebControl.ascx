@@ -1,0 +1,6 @@
+<%@ Control Language="c#" AutoEventWireup="false" Inherits="AlvoVex.Apps.Web.GoldenAccessManager.NewGroupWebControl" %>
+<table class="gam_table_fields" cellSpacing="0" cellPadding="4" width="100%">
+	<tr><td class="gam_form_label" width="30%">Login:</td><td><asp:TextBox id="txtLogin" runat="server"></asp:TextBox></td></tr>
+	<tr><td class="gam_form_label">Nome:</td><td><asp:TextBox id="txtName" runat="server" Width="80%"></asp:TextBox></td></tr>
+</table>
+<p align="center"><asp:Button id="btnOk" runat="server" Text="Criar grupo"></asp:Button></p>
