@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using AlvoVex.GoldenControls.Web.UI;
-using AlvoVex.GoldenPortal.Applications;
 using AlvoVex.GoldenAccess;
 using AlvoVex.GoldenPortal.Web.UI;
 using AlvoVex.GoldenPortal.Util;
@@ -229,13 +228,13 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 			switch (sSearchType)
 			{
 				case "USERS" :
-					eMemberType = MemberType.User;
+					eMemberType = MemberType.mtUser;
 					break;
 				case "GROUPS" :
-					eMemberType = MemberType.Group;
+					eMemberType = MemberType.mtGroup;
 					break;
 				default :
-					eMemberType = MemberType.UserGroup;
+					eMemberType = MemberType.mtAny;
 					break;
 			}
 

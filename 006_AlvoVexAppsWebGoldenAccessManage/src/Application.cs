@@ -1,5 +1,4 @@
 using AlvoVex.GoldenAccess;
-using AlvoVex.GoldenPortal.Applications;
 using AlvoVex.GoldenPortal.Connected;
 
 namespace AlvoVex.Apps.Web.GoldenAccessManager

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Runtime.InteropServices;
 
-using GoldenAccess;
 using GoldenTrack;
 using AlvoVex.GoldenPortal.Web.UI;
 using AlvoVex.GoldenAccess;
@@ -209,16 +208,16 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 			switch (sSearchType)
 			{
 				case "ANY":
-					enuMembertype = MemberType.None;
+					enuMembertype = MemberType.mtAny;
 					break;
 				case "USERS":
-					enuMembertype = MemberType.User;
+					enuMembertype = MemberType.mtUser;
 					break;
 				case "GROUPS":
-					enuMembertype = MemberType.Group;
+					enuMembertype = MemberType.mtGroup;
 					break;
 				default:
-					enuMembertype = MemberType.None;
+					enuMembertype = MemberType.mtAny;
 					break;
 			}
 

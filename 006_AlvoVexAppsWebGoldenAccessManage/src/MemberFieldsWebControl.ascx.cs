@@ -10,6 +10,7 @@ using AlvoVex.GoldenAccess;
 using AlvoVex.GoldenPortal.Web.UI;
 using AlvoVex.GoldenControls.Web.UI;
 using AlvoVex.Web.UI;
+using MessageControl = AlvoVex.GoldenControls.Web.UI.MessageControl;
 
 namespace AlvoVex.Apps.Web.GoldenAccessManager
 {
@@ -148,7 +149,7 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 						if (sValue != "")
 							objValue	= DateTime.Parse(sValue);
 						break;
-					case FieldType.Number:
+					case FieldType.Decimal:
 						if (sValue != "")
 							objValue	= Decimal.Parse(sValue);
 						break;
@@ -171,14 +172,13 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 				
 			objFieldsInfo	= GAManagement.GetFieldsInfo(false);
 				
-			// Multi-valued and binary fields get no row, so they are never shown or saved here.
+			// Multi-valued fields get no row, so they are never shown or saved here.
 			foreach (FieldInfo objFieldInfo in objFieldsInfo.Values)
 			{
 				TableRow		objTableRow;
 				TableCell		objTableCell;
 				
-				if (	(!objFieldInfo.IsMultiValued)
-					&&  (objFieldInfo.DataType != FieldType.Binary))
+				if (!objFieldInfo.IsMultiValued)
 				{
 					objTableRow				= new TableRow();
 
@@ -209,7 +209,7 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 				case FieldType.Boolean:
 					objControl				= new CheckBox();
 					break;
-				case FieldType.DateTime:
+				case FieldType.Date:
 					objControl				= new PopupCalendar();
 					break;
 				// A time is entered as HH:mm through a mask. On save it is parsed back with

@@ -4,15 +4,6 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager {
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Copyright = AlvoVex.GoldenPortal.Copyright;
-	using SqlUtils = AlvoVex.GoldenPortal.SqlUtils;
-	using DateTimeUtils = AlvoVex.GoldenPortal.DateUtils;
-	using ClientUserInfo = AlvoVex.GoldenPortal.Security.ClientUserInfo;
-	using UserAccess = AlvoVex.GoldenPortal.Security.UserAccess;
-	using AccessTracker = AlvoVex.GoldenPortal.Tracker.AccessTracker;
-	using WebPageTitle = AlvoVex.Web.UI.PageTitle;
-	using GAUserControl = AlvoVex.GoldenPortal.Security.GAUserControl;
-	using GroupsTreeViewWebControl = AlvoVex.GoldenControls.Web.UI.GroupsTreeViewWebControl;
 	using UserInfo = AlvoVex.GoldenAccess.UserInfo;
 	using MessageControl = AlvoVex.GoldenControls.Web.UI.MessageControl;
 

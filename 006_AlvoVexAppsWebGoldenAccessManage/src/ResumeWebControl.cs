@@ -13,7 +13,7 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 	/// <summary>
 	/// Summary description for ResumeWebControl.
 	/// </summary>
-	public class ResumeWebControl : AlvoVex.GoldenPortal.Web.UI.GAUserControl
+	public class ResumeWebControl : GAUserControl
 	{
 		public ResumeWebControl()
 		{}

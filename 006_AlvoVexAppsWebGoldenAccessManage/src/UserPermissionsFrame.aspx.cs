@@ -4,7 +4,7 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 	/// Edits one user's permission on a base and folder; call one of the InitControl overloads
 	/// before AddPermission or UpdatePermission.
 	/// </summary>
-	public class PermissionWebControl : AlvoVex.GoldenPortal.Web.UI.GAUserControl {
+	public class PermissionWebControl : GAUserControl {
 
 		protected System.Web.UI.WebControls.DropDownList ddlBase;
 		protected System.Web.UI.WebControls.CheckBox chkRead;
