@@ -228,13 +228,13 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 			switch (sSearchType)
 			{
 				case "USERS" :
-					eMemberType = MemberType.mtUser;
+					eMemberType = MemberType.User;
 					break;
 				case "GROUPS" :
-					eMemberType = MemberType.mtGroup;
+					eMemberType = MemberType.Group;
 					break;
 				default :
-					eMemberType = MemberType.mtAny;
+					eMemberType = MemberType.UserGroup;
 					break;
 			}
 

@@ -130,7 +130,7 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 
 			// Every given field must match (AND), and only users are searched.
 			objMembersQueryInfo.AndOperator = true;
-			objMembersQueryInfo.MemberType = MemberType.mtUser;
+			objMembersQueryInfo.MemberType = MemberType.User;
 			objMembersQueryInfo.OrderField = "[LOGIN_FIELD]>";
 
 			if (this.objConfirmationEvent != null) 

@@ -208,16 +208,16 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 			switch (sSearchType)
 			{
 				case "ANY":
-					enuMembertype = MemberType.mtAny;
+					enuMembertype = MemberType.None;
 					break;
 				case "USERS":
-					enuMembertype = MemberType.mtUser;
+					enuMembertype = MemberType.User;
 					break;
 				case "GROUPS":
-					enuMembertype = MemberType.mtGroup;
+					enuMembertype = MemberType.Group;
 					break;
 				default:
-					enuMembertype = MemberType.mtAny;
+					enuMembertype = MemberType.None;
 					break;
 			}
 

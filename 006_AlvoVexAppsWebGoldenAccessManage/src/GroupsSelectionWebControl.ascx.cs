@@ -46,7 +46,7 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 				
 			objMembersQueryInfo						= new MembersQueryInfo();
 			objMembersQueryInfo.Fields.Add("[LOGIN_FIELD]", "*");
-			objMembersQueryInfo.MemberType			= MemberType.mtGroup;
+			objMembersQueryInfo.MemberType			= MemberType.Group;
 			objMembersQueryInfo.OrderField			= "[LOGIN_FIELD]>";
 
 			objGroups								= GAManagement.GetMembers(objMembersQueryInfo).Members;

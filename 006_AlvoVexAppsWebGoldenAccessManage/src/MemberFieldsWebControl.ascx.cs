@@ -149,7 +149,7 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 						if (sValue != "")
 							objValue	= DateTime.Parse(sValue);
 						break;
-					case FieldType.Decimal:
+					case FieldType.Number:
 						if (sValue != "")
 							objValue	= Decimal.Parse(sValue);
 						break;
@@ -172,13 +172,14 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 				
 			objFieldsInfo	= GAManagement.GetFieldsInfo(false);
 				
-			// Multi-valued fields get no row, so they are never shown or saved here.
+			// Multi-valued and binary fields get no row, so they are never shown or saved here.
 			foreach (FieldInfo objFieldInfo in objFieldsInfo.Values)
 			{
 				TableRow		objTableRow;
 				TableCell		objTableCell;
 				
-				if (!objFieldInfo.IsMultiValued)
+				if (	(!objFieldInfo.IsMultiValued)
+					&&  (objFieldInfo.DataType != FieldType.Binary))
 				{
 					objTableRow				= new TableRow();
 
@@ -209,7 +210,7 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 				case FieldType.Boolean:
 					objControl				= new CheckBox();
 					break;
-				case FieldType.Date:
+				case FieldType.DateTime:
 					objControl				= new PopupCalendar();
 					break;
 				// A time is entered as HH:mm through a mask. On save it is parsed back with
