@@ -17,7 +17,9 @@ public enum FieldType {
 	Decimal = 3,
 	Boolean = 4,
 	Date = 5,
-	Time = 6
+	Time = 6,
+	Binary = 7,
+	Number = Decimal, DateTime = Date
 }
 
 /// <summary>

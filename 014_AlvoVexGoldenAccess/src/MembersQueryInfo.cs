@@ -7,7 +7,8 @@ namespace AlvoVex.GoldenAccess {
 public enum MemberType {
 	mtAny = 0,
 	mtUser = 1,
-	mtGroup = 2
+	mtGroup = 2,
+	None = mtAny, UserGroup = mtAny, User = mtUser, Group = mtGroup
 }
 
 public class MembersQueryInfo {

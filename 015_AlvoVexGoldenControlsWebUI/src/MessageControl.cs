@@ -45,7 +45,9 @@ namespace AlvoVex.GoldenControls.Web.UI {
 		public enum MessageType { 
 			mtCritical,
 			mtExclamation,
-			mtInformation
+			mtInformation,
+			Error = mtCritical, ERROR = mtCritical, error = mtCritical, Warning = mtExclamation,
+			Information = mtInformation, Info = mtInformation, Success = mtInformation, SUCCESS = mtInformation, Sucess = mtInformation
 		}
 
 		private string sCriticalImgUrl = "";

@@ -8,6 +8,7 @@ using AlvoVex.GoldenControls;
 using AlvoVex.GoldenPortal.Connected;
 using AlvoVex.GoldenPortal.Connected.Portal;
 using AlvoVex.GoldenPortal.Web.UI;
+using User = AlvoVex.GoldenPortal.Connected.Portal.User;
 
 namespace AlvoVex.GoldenPortal {
 	public class Portal : System.ComponentModel.Component {

@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Golden;
+using Resources = AlvoVex.Common.ResourceRetriever;
 
 namespace AlvoVex.GoldenPortal.Web.UI {
 	public class ResourceLoader {

@@ -7,6 +7,7 @@ using System.Web.SessionState;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Golden;
+using Resources = AlvoVex.Common.ResourceRetriever;
 
 
 namespace AlvoVex.GoldenPortal.Web.UI
