@@ -24,7 +24,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 		//Subcontrols
 		protected Contexts objContexts;
 		protected System.Web.UI.HtmlControls.HtmlGenericControl objStyleSheet;
-		protected News objNews;
+		protected NewsControl objNews;
 		protected MessageControl objMessage;
 		protected TabControl objTabControl;
 		
@@ -62,7 +62,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 		}
 
 		protected Panel pnlTabControlPane;
-		protected AlvoVex.GoldenNews.Application objNewsApp;
+		protected AlvoVex.Apps.Web.GoldenNews.Application objNewsApp;
 
 
 		private void Page_Load(object sender, System.EventArgs e)
@@ -207,7 +207,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 		/// </summary>
 		private void EnsureApplication()
 		{
-			this.objNewsApp = (AlvoVex.GoldenNews.Application) Util.GetApplication(typeof(AlvoVex.GoldenNews.Application), this.Portal.ConnectedApplicationManager);
+			this.objNewsApp = (AlvoVex.Apps.Web.GoldenNews.Application) Util.GetApplication(typeof(AlvoVex.Apps.Web.GoldenNews.Application), this.Portal.ConnectedApplicationManager);
 		}
 
 		//Shows Context settings form ---------------------------------

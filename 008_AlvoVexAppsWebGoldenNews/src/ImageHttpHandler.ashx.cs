@@ -19,7 +19,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 			AlvoVex.GoldenNews.Image img = null;
 			
 			ConnectedApplicationManager appMgr = (ConnectedApplicationManager) context.Session[ConnectedApplicationManager.SESSION_KEY]; 
-			AlvoVex.GoldenNews.Application app = (AlvoVex.GoldenNews.Application) Util.GetApplication(typeof(AlvoVex.GoldenNews.Application), appMgr);
+			AlvoVex.Apps.Web.GoldenNews.Application app = (AlvoVex.Apps.Web.GoldenNews.Application) Util.GetApplication(typeof(AlvoVex.Apps.Web.GoldenNews.Application), appMgr);
 			if(context.Request.Params["imagekey"] != null && context.Request.Params["newsid"] != null)
 			{
 				string imageKey = context.Request.Params["imagekey"];

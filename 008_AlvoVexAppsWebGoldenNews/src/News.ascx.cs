@@ -14,7 +14,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 	/// <summary>
 	///		Descrição resumida de News.
 	/// </summary>
-	public class News : NewsUserControl
+	public class NewsControl : NewsUserControl
 	{
 		//Sub-controls
 		protected NewsEdit objNewsCreate;

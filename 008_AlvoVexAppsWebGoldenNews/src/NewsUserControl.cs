@@ -83,7 +83,7 @@ namespace AlvoVex.Apps.Web.GoldenNews {
 
 		protected int GetCurrentPageCount(ICollection objCollection, int iPageSize) {
 			
-			return (objCollection.Count / iPageSize) + (objCollection.Count % iPageSize);
+			return (objCollection.Count / iPageSize) + (objCollection.Count % iPageSize > 0 ? 1 : 0);
 		}
 	}
 	

@@ -62,11 +62,11 @@ namespace AlvoVex.GoldenNews.DataAccess
 		}
 
 		/// <summary>
-		/// Any value other than ASCENDING sorts descending.
+		/// Any value other than Asc sorts descending.
 		/// </summary>
 		private string CreateSortTypeString(SortType sortType)
 		{
-			if(sortType == SortType.ASCENDING)
+			if(sortType == SortType.Asc)
 				return "asc";
 
 			return "desc";
