@@ -527,7 +527,7 @@ namespace AlvoVex.GoldenNews.DataAccess
 			foreach(string imageSubDirectory in imageSubDirectories)
 			{
 				string imageSubDirectoryNumberString = 
-                    imageSubDirectory.Substring(imageSubDirectory.LastIndexOf("\\") + 1);
+                    imageSubDirectory.Substring(imageSubDirectory.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 				// Every subfolder of ImagesPath must be named with a plain number. Any other
 				// folder name makes long.Parse throw, and the save is aborted before any file is
 				// copied.
