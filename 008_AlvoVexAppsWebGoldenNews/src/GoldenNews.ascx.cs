@@ -9,6 +9,7 @@ using AlvoVex.GoldenControls.Web.UI;
 using AlvoVex.GoldenPortal.Web.UI;
 using AlvoVex.GoldenNews;
 using AlvoVex.GoldenPortal.Util;
+using Util = AlvoVex.GoldenPortal.Util.Util;
 using AlvoVex.Apps.Web.GoldenNews;
 
 namespace AlvoVex.Apps.Web.GoldenNews

@@ -4,6 +4,7 @@ using System.Web.SessionState;
 using AlvoVex.Common;
 using AlvoVex.GoldenNews;
 using AlvoVex.GoldenPortal.Util;
+using Util = AlvoVex.GoldenPortal.Util.Util;
 using AlvoVex.GoldenPortal.Connected;
 
 namespace AlvoVex.Apps.Web.GoldenNews

@@ -10,6 +10,7 @@ using AlvoVex.GoldenNews;
 using AlvoVex.GoldenControls.Web.UI;
 
 using AlvoVex.Web.UI;
+using MessageControl = AlvoVex.GoldenControls.Web.UI.MessageControl;
 
 namespace AlvoVex.Apps.Web.GoldenNews
 {
