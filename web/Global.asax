@@ -1,0 +1,1 @@
+<%@ Application Inherits="AlvoVex.GoldenPortal.Web.Global" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="AlvoVex.GoldenPortal.Web.UI.ResourcePage" %>
