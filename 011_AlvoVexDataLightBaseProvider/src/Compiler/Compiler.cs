@@ -6,8 +6,8 @@ namespace AlvoVex.Data.LightBaseProvider.Compiler
 	using System.Text;
 
 	/// <summary>
-	/// The error list and scanner are shared static state, so a second compilation running at the
-	/// same time would mix its errors and input with this one.
+	/// The error list, scanner and parser keep their state per thread, so compilations running at
+	/// the same time (web requests) do not mix their errors and input.
 	/// </summary>
 	internal class Compiler
 	{
