@@ -34,9 +34,9 @@ namespace AlvoVex.GoldenControls.Web.UI {
 		private void BindData(DataSet ds) {
 			// ANT: Pega o número da página corrente
 			string sPage = Request.Params["page"];
-			// The request parameter is taken as one-based. A non-numeric value throws
-			// FormatException.
-			iPage = (sPage == ""  ||  sPage == null) ? 1 : Int32.Parse(sPage);
+			// The request parameter is Pager's zero-based index; iPage is one-based. A non-numeric
+			// value throws FormatException.
+			iPage = (sPage == ""  ||  sPage == null) ? 1 : Int32.Parse(sPage) + 1;
 
 			// ANT: Atualiza a página corrente a ser exibida no datagrid
 			dgPopularData.CurrentPageIndex = iPage - 1;
@@ -51,9 +51,8 @@ namespace AlvoVex.GoldenControls.Web.UI {
 			lblMessageTop.Text = lblMessage.Text = "Página " + (dgPopularData.CurrentPageIndex + 1) + " de " + dgPopularData.PageCount;
 
 			this.Pager.Pages = PagerTop.Pages = (int)dgPopularData.PageCount;
-			// The pagers receive CurrentPageIndex+1, and Pager adds one more when choosing which
-			// page to highlight.
-			this.Pager.PageNumber = PagerTop.PageNumber = dgPopularData.CurrentPageIndex + 1;
+			// The pagers count pages from zero, as the grid does.
+			this.Pager.PageNumber = PagerTop.PageNumber = dgPopularData.CurrentPageIndex;
 		}//BindData
 	}//Paging
 }//Namespace AlvoVex.GoldenControls.Web.UI
