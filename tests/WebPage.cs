@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.Hosting;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+
+namespace AlvoVex.Tests
+{
+    /// <summary>
+    /// Runs controls through a whole page request in this process: the application settings that
+    /// an ASP.NET host gives its domain, a request for the given query, and a page whose form holds
+    /// what build adds; onLoad runs at the page's Load.
+    /// </summary>
+    public class WebPage : Page
+    {
+        Action<Control> build;
+        Action<WebPage> onLoad;
+
+        public WebPage()
+        {
+            AppRelativeVirtualPath = "~/examples/page.aspx";
+            EnableEventValidation = false;
+        }
+
+        public static HttpContext Context(string query, TextWriter output = null)
+        {
+            AppDomain domain = AppDomain.CurrentDomain;
+            if (domain.GetData(".appPath") == null)
+            {
+                domain.SetData(".appDomain", "*");
+                domain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+                domain.SetData(".appVPath", "/");
+                domain.SetData(".appId", "tests");
+                domain.SetData(".domainId", "tests");
+                domain.SetData(".hostingVirtualPath", "/");
+                domain.SetData(".hostingInstallDir", Path.GetDirectoryName(typeof(object).Assembly.Location));
+            }
+            HttpContext.Current = new HttpContext(new PageRequest(query, output ?? new StringWriter()));
+            return HttpContext.Current;
+        }
+
+        public static string Run(Action<Control> build, Action<WebPage> onLoad = null, string query = "")
+        {
+            return Run(new WebPage { build = build, onLoad = onLoad }, query);
+        }
+
+        public static string Run(Page page, string query = "")
+        {
+            StringWriter output = new StringWriter();
+            HttpContext context = Context(query, output);
+            ((IHttpHandler)page).ProcessRequest(context);
+            context.Response.Flush();
+            return output.ToString();
+        }
+
+        /// <summary>A GET of /examples/page.aspx.</summary>
+        class PageRequest : SimpleWorkerRequest
+        {
+            public PageRequest(string query, TextWriter output) : base("page.aspx", query, output) {}
+            public override string GetUriPath() { return "/examples/page.aspx"; }
+            public override string GetFilePath() { return "/examples/page.aspx"; }
+            public override string GetPathInfo() { return ""; }
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            HtmlForm form = new HtmlForm { ID = "form" };
+            Controls.Add(form);
+            build(form);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (onLoad != null)
+                onLoad(this);
+        }
+    }
+}
