@@ -14,14 +14,12 @@ namespace AlvoVex.Tests
         static string Render(Control control)
         {
             WebPage.Context("");
-            StringWriter output = new StringWriter();
-            control.RenderControl(new HtmlTextWriter(output));
-            return output.ToString();
+            return WebPage.Render(control);
         }
 
         static void Click(Control button)
         {
-            ((IPostBackEventHandler)button).RaisePostBackEvent(null);
+            WebPage.Click(button);
         }
 
         [Fact]
@@ -54,13 +52,8 @@ namespace AlvoVex.Tests
             string html = WebPage.Run(form =>
             {
                 form.Controls.Add(tabs);
-                foreach (string name in new[] { "a", "b", "c" })
-                {
+                foreach (string name in WebPage.AddSections(form, "a", "b", "c"))
                     tabs.Tabs.Add(new Tab { Text = name.ToUpper(), Control = name });
-                    Panel section = new Panel { ID = name };
-                    section.Controls.Add(new LiteralControl("[section " + name + "]"));
-                    form.Controls.Add(section);
-                }
                 tabs.TabClicked += (sender, e) => { if (e.TabIndex == 3) e.TabIndex = -1; };
             }, page =>
             {
@@ -68,9 +61,7 @@ namespace AlvoVex.Tests
                 Click(tabs.FindControl("3"));
             });
             Assert.Equal(2, tabs.SelectedTabIndex);
-            Assert.Contains("[section b]", html);
-            Assert.DoesNotContain("[section a]", html);
-            Assert.DoesNotContain("[section c]", html);
+            Assert.Equal(new[] { "[section b]" }, WebPage.Shown(html, "[section a]", "[section b]", "[section c]"));
             Assert.Contains("<td class=\"on\"><a id=\"tabs_2\"", html);
         }
 
@@ -167,26 +158,13 @@ namespace AlvoVex.Tests
             WebPage.Context("");
             browser.SetDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "dirs"), "");
             Assert.Contains(">alpha</a>", Render(browser));
-            Click(FindLink(browser, "alpha"));
+            Click(WebPage.Find<LinkButton>(browser, link => link.Text == "alpha"));
             Assert.Equal(@"\alpha", browser.SubDir);
             Assert.Contains(">inner</a>", Render(browser));
-            Click(FindLink(browser, ".."));
+            Click(WebPage.Find<LinkButton>(browser, link => link.Text == ".."));
             Assert.Equal(@"\", browser.SubDir);
             browser.SetDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "dirs"), "missing");
             Assert.Contains("Diretório Inválido.", Render(browser));
-        }
-
-        internal static LinkButton FindLink(Control root, string text)
-        {
-            if (root is LinkButton && ((LinkButton)root).Text == text)
-                return (LinkButton)root;
-            foreach (Control child in root.Controls)
-            {
-                LinkButton found = FindLink(child, text);
-                if (found != null)
-                    return found;
-            }
-            return null;
         }
 
         [Fact]

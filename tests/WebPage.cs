@@ -4,6 +4,7 @@ using System.Web;
 using System.Web.Hosting;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
 
 namespace AlvoVex.Tests
 {
@@ -52,6 +53,51 @@ namespace AlvoVex.Tests
             ((IHttpHandler)page).ProcessRequest(context);
             context.Response.Flush();
             return output.ToString();
+        }
+
+        public static string Render(Control control)
+        {
+            control.FindControl("-"); // builds the children, as a page does before rendering
+            StringWriter output = new StringWriter();
+            control.RenderControl(new HtmlTextWriter(output));
+            return output.ToString();
+        }
+
+        public static void Click(Control button)
+        {
+            ((IPostBackEventHandler)button).RaisePostBackEvent(null);
+        }
+
+        /// <summary>Adds one panel per name, holding the text "[section name]"; gives back the names.</summary>
+        public static string[] AddSections(Control form, params string[] names)
+        {
+            foreach (string name in names)
+            {
+                Panel section = new Panel { ID = name };
+                section.Controls.Add(new LiteralControl("[section " + name + "]"));
+                form.Controls.Add(section);
+            }
+            return names;
+        }
+
+        /// <summary>Those of texts that html holds.</summary>
+        public static string[] Shown(string html, params string[] texts)
+        {
+            return Array.FindAll(texts, html.Contains);
+        }
+
+        /// <summary>The first control of type T below root that match accepts.</summary>
+        public static T Find<T>(Control root, Func<T, bool> match) where T : Control
+        {
+            if (root is T && match((T)root))
+                return (T)root;
+            foreach (Control child in root.Controls)
+            {
+                T found = Find(child, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         /// <summary>A GET of /examples/page.aspx.</summary>
