@@ -212,7 +212,7 @@ namespace LBCOMLib
                 e.SetAttribute("id", f.Id.ToString(CultureInfo.InvariantCulture));
                 e.SetAttribute("name", f.Alias);
                 e.SetAttribute("description", f.Name);
-                e.SetAttribute("type", f.Type.ToString());
+                e.SetAttribute("type", Array.Find(Enum.GetNames(typeof(LBWFieldType)), n => n.StartsWith("lbw") && (LBWFieldType)Enum.Parse(typeof(LBWFieldType), n) == f.Type));
                 if (f.Group != 0) e.SetAttribute("group", f.Group.ToString(CultureInfo.InvariantCulture));
                 if (f.Length != 0) e.SetAttribute("length", f.Length.ToString(CultureInfo.InvariantCulture));
                 if (f.Mask != "") e.SetAttribute("mask", f.Mask);
