@@ -90,19 +90,19 @@ namespace AlvoVex.Tests
         [Fact]
         public void InsertUpdateAndDeleteReachSetsGroupsAndParents()
         {
-            LightBaseCommand insert = new LightBaseCommand("insert into People (name, age, phones, Addresses) values (@name, 8, (\"555\"), ((\"Rua C\", \"Natal\")))", connection);
+            LightBaseCommand insert = new LightBaseCommand("insert into People (name, age, phones, Addresses) values (@name, 8, (\"555\", \"558\"), ((\"Rua C\", \"Natal\")))", connection);
             insert.Parameters.Add("name", "Davi");
             Assert.Equal(1, insert.ExecuteNonQuery());
             Assert.Equal("4", new LightBaseCommand("@@OID", connection).ExecuteScalar());
 
             Execute("update People set phones[0] = \"556\", Addresses[0].city = \"Recife\" where OID = 4");
             Execute("insert into People phones values (\"557\") parent OID = 4");
-            Assert.Equal(new object[] { "556", "557" }, (object[])Column("select phones from People where OID = 4", "phones")[0]);
+            Assert.Equal(new object[] { "556", "558", "557" }, (object[])Column("select phones from People where OID = 4", "phones")[0]);
             DataTable addresses = (DataTable)Column("select Addresses from People where OID = 4", "Addresses")[0];
             Assert.Equal("Recife", addresses.Rows[0]["city"]);
 
             Assert.Equal(1, Execute("delete from People.phones[0] where OID = 4"));
-            Assert.Equal(new object[] { "557" }, (object[])Column("select phones from People where OID = 4", "phones")[0]);
+            Assert.Equal(new object[] { "558", "557" }, (object[])Column("select phones from People where OID = 4", "phones")[0]);
             Assert.Equal(1, Execute("delete from People where name = \"Davi\""));
             Assert.Equal(new object[] { 3 }, Column("select count * from People", "value"));
         }

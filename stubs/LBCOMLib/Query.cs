@@ -1,7 +1,8 @@
 // Stand-in for the LightBase COM library (LBCOMLib): the search language of RunQuery.
 //   *                  every record
-//   value[field]       field holds value (a word or "a quoted phrase" in text fields; ending in $
-//                      matches a word's start); >v[f], <v[f], >=v[f], <=v[f] compare by the field's type
+//   value[field]       field holds value: the whole value, or in a text field with a keyword index
+//                      (LBW_KEYWORD_INDEX) a word or "a quoted phrase" of it; a value ending in $
+//                      matches what starts so; >v[f], <v[f], >=v[f], <=v[f] compare by the field's type
 //   ![field]           field is empty
 //   word, "a phrase"   found in any text field
 //   A E B, A OU B, A NAO B, NAO A, A NOGRUPO B (both in the same occurrence of a group), ( ... );
@@ -189,7 +190,7 @@ namespace LBCOMLib
             if (term.Op == "" || term.Op == "=")
             {
                 if (Kind(f) == "text")
-                    return Pattern(term.Value).IsMatch(Fold(value));
+                    return Pattern(term.Value, term.Field != null && (f.Index & LBWIndexType.LBW_KEYWORD_INDEX) == 0).IsMatch(Fold(value));
                 return Comparer(f).Compare(value, term.Value) == 0;
             }
             object key = Key(f, term.Value);
@@ -288,12 +289,13 @@ namespace LBCOMLib
             return folded.ToString();
         }
 
-        private static Regex Pattern(string value)
+        /// <summary>The value as a word or phrase of a text, or (whole) as the entire text.</summary>
+        private static Regex Pattern(string value, bool whole)
         {
             string text = Regex.Escape(Fold(value.TrimEnd('$')));
             if (value.EndsWith("$"))
-                text += @"[\p{L}\p{N}]*";
-            return new Regex(@"(?<![\p{L}\p{N}])" + text + @"(?![\p{L}\p{N}])");
+                text += whole ? ".*" : @"[\p{L}\p{N}]*";
+            return new Regex(whole ? @"^\s*" + text + @"\s*$" : @"(?<![\p{L}\p{N}])" + text + @"(?![\p{L}\p{N}])");
         }
         #endregion
 
@@ -308,7 +310,7 @@ namespace LBCOMLib
                     || !(term.Field == null ? Kind(f) == "text" : string.Equals(term.Field, f.Alias, StringComparison.OrdinalIgnoreCase)))
                     continue;
                 string searched = Kind(f) == "bool" ? Bool(term.Value) : term.Value;
-                matches.AddRange(Pattern(searched).Matches(folded).Cast<Match>());
+                matches.AddRange(Pattern(searched, false).Matches(folded).Cast<Match>());
             }
             StringBuilder result = new StringBuilder(value);
             int covered = int.MaxValue;

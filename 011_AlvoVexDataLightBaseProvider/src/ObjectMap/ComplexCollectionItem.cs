@@ -123,19 +123,18 @@ namespace AlvoVex.Data.LightBaseProvider.ObjectMap
 			}
 			else
 			{
-				// A single value is written to every known row starting at iStartRow, or to one
-				// row when the field is empty.
-				if (iRows == 0) iRows++;
-				for (iCount = 0; iCount < iRows; iCount++)
+				// A single value is written to every known row from iStartRow on, and at least to
+				// row iStartRow itself.
+				for (iCount = 0; iCount == 0 || iStartRow + iCount < iRows; iCount++)
 				{
 					iRepetition = iStartRow + iCount + 1;
 					this.Value = objValue;
 				}
 			}
-			// Grows the cached count only; the shown arithmetic gives iStartRow+iCount-1.
+			// Grows the cached count to the last row written.
 			if (iStartRow + iCount > iRows)
 			{
-				iRows = iStartRow + iCount -1;
+				iRows = iStartRow + iCount;
 			}
 			iRepetition = iOldRepetition;
 		}
