@@ -141,6 +141,7 @@ namespace AlvoVex.Tests
             Assert.Equal(new[] { "Bia" }, Texts(lists.SourceList));
             Click(lists.FindControl("btnDelAll"));
             Assert.Empty(Texts(lists.TargetList));
+            Assert.Contains("name=\"lists$lbSourceList\"", WebPage.Render(lists));
         }
 
         internal static string[] Texts(ListControl list)

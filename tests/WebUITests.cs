@@ -123,6 +123,7 @@ namespace AlvoVex.Tests
             WebPage.Click(lists.FindControl("btnAddAll"));
             WebPage.Click(lists.FindControl("btnDelAll"));
             Assert.Equal(new[] { "Ana", "Bia" }, GoldenControlsTests.Texts(lists.SourceList));
+            Assert.Contains("name=\"lists$lbTargetList\"", WebPage.Render(lists));
         }
 
         [Fact]

@@ -223,6 +223,9 @@ public class DualListBox : WebControl,INamingContainer {
 		// Multiple selection lets the Add and Del buttons move several items at once.
 		this.lbSourceList.SelectionMode = ListSelectionMode.Multiple;
 		this.lbTargetList.SelectionMode = ListSelectionMode.Multiple;
+		// Under Mono a list box without an ID renders no name, so its selection would not post back.
+		this.lbSourceList.ID = "lbSourceList";
+		this.lbTargetList.ID = "lbTargetList";
 		
 		this.btnAdd = new Button();
 		this.btnAddAll = new Button();

@@ -222,6 +222,9 @@ namespace AlvoVex.Web.UI
 			// Multiple selection lets the add and remove buttons move several items in one click.
 			lbSourceList.SelectionMode = ListSelectionMode.Multiple;
 			lbTargetList.SelectionMode = ListSelectionMode.Multiple;
+			// Under Mono a list box without an ID renders no name, so its selection would not post back.
+			lbSourceList.ID = "lbSourceList";
+			lbTargetList.ID = "lbTargetList";
 
 			btnAdd = new Button();
 			btnAddAll = new Button();
