@@ -300,17 +300,19 @@ namespace LBCOMLib
         #endregion
 
         #region Highlighting and occurrences
+        /// <summary>Wraps the searched words of a text field; other fields come back as they are.</summary>
         public static string Highlight(string value, FieldDef f, List<Term> terms, string startTag, string endTag)
         {
+            if (Kind(f) != "text")
+                return value;
             string folded = Fold(value);
             List<Match> matches = new List<Match>();
             foreach (Term term in terms)
             {
                 if ((term.Op != "" && term.Op != "=") || term.Value == "!" || term.Value == ""
-                    || !(term.Field == null ? Kind(f) == "text" : string.Equals(term.Field, f.Alias, StringComparison.OrdinalIgnoreCase)))
+                    || (term.Field != null && !string.Equals(term.Field, f.Alias, StringComparison.OrdinalIgnoreCase)))
                     continue;
-                string searched = Kind(f) == "bool" ? Bool(term.Value) : term.Value;
-                matches.AddRange(Pattern(searched, false).Matches(folded).Cast<Match>());
+                matches.AddRange(Pattern(term.Value, false).Matches(folded).Cast<Match>());
             }
             StringBuilder result = new StringBuilder(value);
             int covered = int.MaxValue;
