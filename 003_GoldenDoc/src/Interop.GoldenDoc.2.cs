@@ -129,7 +129,6 @@ namespace GoldenDoc
 		#region IDisposable Members
 		public void Dispose()
 			{
-			this.Finalize();
 			GC.SuppressFinalize(this);
 			}
 		#endregion

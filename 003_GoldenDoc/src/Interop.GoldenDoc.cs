@@ -68,6 +68,10 @@ namespace GoldenDoc {
     [ClassInterface(ClassInterfaceType.None)]
     public class AppInfoClass : _AppInfo, AppInfo, Golden._GenericElement {
         
+        public virtual extern void _VtblGap7_3();
+        public virtual extern string Name { get; }
+        public virtual extern string Source { get; }
+        
         /// <summary>
         /// get_key is declared here with no DispId. It is reached through the interfaces the class
         /// implements, so its signature must keep matching theirs.
@@ -94,6 +98,10 @@ namespace GoldenDoc {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(1610809367)]
         public virtual extern void Save();
+        
+        public virtual extern string ConfigFile { get; set; }
+        public virtual extern string UserBase { get; }
+        public virtual extern BasesSettings Bases { get; }
     }
     
     [ComImport()]
@@ -176,6 +184,10 @@ namespace GoldenDoc {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(1610809355)]
         public virtual extern void Save();
+        
+        public virtual extern int Count { get; }
+        [DispId(0)]
+        public virtual extern AppInfo this[object index] { get; }
     }
     
     /// <summary>
@@ -188,6 +200,11 @@ namespace GoldenDoc {
     [ComSourceInterfaces("GoldenDoc.__Base\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
     public class BaseClass : _Base, Base, __Base_Event {
+        
+        public virtual extern void add_Value(__Base_ValueEventHandler value);
+        public virtual extern void remove_Value(__Base_ValueEventHandler value);
+        public virtual extern void add_IsValid(__Base_IsValidEventHandler value);
+        public virtual extern void remove_IsValid(__Base_IsValidEventHandler value);
         
         /// <summary>
         /// The report name crosses as a BSTR, and the result is returned as a BSTR string.
@@ -213,6 +230,8 @@ namespace GoldenDoc {
     [ClassInterface(ClassInterfaceType.None)]
     public class BaseSettingsClass : _BaseSettings, BaseSettings, Golden._GenericElement {
         
+        public virtual extern void _VtblGap7_3();
+        
         /// <summary>
         /// This class has its own Load and Save, separate from the collection it is added to. Their
         /// DispIds must stay as declared.
@@ -224,6 +243,9 @@ namespace GoldenDoc {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(1610809376)]
         public virtual extern void Save();
+        
+        public virtual extern string Name { get; }
+        public virtual extern string ContentDirectory { get; }
         
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -266,6 +288,10 @@ namespace GoldenDoc {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(1610809353)]
         public virtual extern void Remove([In()] short indice);
+        
+        public virtual extern int Count { get; }
+        [DispId(0)]
+        public virtual extern BaseSettings this[object index] { get; }
     }
     
     [ComImport()]
@@ -300,6 +326,8 @@ namespace GoldenDoc {
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     public class DirectoryBrowserClass : _DirectoryBrowser, DirectoryBrowser {
+        
+        public virtual extern void _VtblGap14();
         
         /// <summary>
         /// Both the request and the response are In/Out VARIANTs. The response is returned by
@@ -365,6 +393,8 @@ namespace GoldenDoc {
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     public class DocumentSettingsClass : _DocumentSettings, DocumentSettings, Golden._GenericElement {
+        
+        public virtual extern void _VtblGap7_3();
         
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -455,6 +485,8 @@ namespace GoldenDoc {
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     public class FieldSettingsClass : _FieldSettings, FieldSettings, Golden._GenericElement {
+        
+        public virtual extern void _VtblGap7_3();
         
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.BStr)]

@@ -17,5 +17,8 @@ namespace GoldenDoc
         /// </summary>
         [SpecialName]
         void _VtblGap7_3();
+
+        string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        string Source { [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 }

@@ -21,5 +21,9 @@ namespace GoldenDoc
         [DispId(0x60020017)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Save();
+
+        string ConfigFile { [return: MarshalAs(UnmanagedType.BStr)] get; [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string UserBase { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        BasesSettings Bases { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

@@ -62,5 +62,13 @@ namespace GoldenDoc
         [DispId(0x6002000b)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Save();
+
+        int Count { get; }
+
+        /// <summary>
+        /// Takes a 1-based position or an application name.
+        /// </summary>
+        [DispId(0)]
+        AppInfo this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

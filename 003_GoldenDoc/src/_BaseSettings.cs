@@ -21,5 +21,7 @@ namespace GoldenDoc
         [DispId(0x60020020)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Save();
+        string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        string ContentDirectory { [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 }

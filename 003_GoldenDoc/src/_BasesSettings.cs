@@ -39,5 +39,13 @@ namespace GoldenDoc
         [DispId(0x60020009)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Remove([In] short indice);
+
+        int Count { get; }
+
+        /// <summary>
+        /// Takes a 1-based position or a base name.
+        /// </summary>
+        [DispId(0)]
+        BaseSettings this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }
