@@ -194,10 +194,10 @@ namespace GoldenTrack
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60030054)]
         public virtual extern void Run([In, Out, MarshalAs(UnmanagedType.Interface)] ref Golden.Request r_objRequest, [Out, In, MarshalAs(UnmanagedType.Interface)] ref Golden.Response r_objResponse);
         /// <summary>
-        /// params object[] lets callers list any number of values after the operation name; each
-        /// element is marshaled as a VARIANT.
+        /// The values after the operation name go by ref as one array; each element is marshaled as
+        /// a VARIANT.
         /// </summary>
         [DispId(0x60030056), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void AddToUsageLog([In, MarshalAs(UnmanagedType.BStr)] string v_sLogOp, [In, Out] params object[] r_avntParameters);
+        public virtual extern void AddToUsageLog([In, MarshalAs(UnmanagedType.BStr)] string v_sLogOp, [In, Out] ref object[] r_avntParameters);
     }
 }

@@ -20,6 +20,10 @@ namespace GoldenTrack
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     public class FieldClass : _Field, Field, Golden._GenericElement {
         
+        public virtual extern void ReservedSlot1();
+        public virtual extern void ReservedSlot2();
+        public virtual extern void ReservedSlot3();
+        
         /// <summary>
         /// Writes one entry of an indexed property. The entry is picked by r_iIndex, a 16-bit
         /// signed value, so indexes above 32767 cannot be passed. Both arguments are ref with In

@@ -85,6 +85,7 @@ namespace GoldenTrack {
     [Guid("97F0CB2B-7073-409E-8476-DA1CFD8CDD4A")]
     [ClassInterface(ClassInterfaceType.None)]
     public class GroupClass : _Group, Group, _GenericElement {
+        public virtual extern void _VtblGap7_3();
         /// <summary>
         /// The getter and setter share DispId 0x68030004 because they are the put/get halves of one
         /// COM property. Both halves must keep the same id.
@@ -161,6 +162,7 @@ namespace GoldenTrack {
     [Guid("E5BF2A85-0CB9-48C8-9BB0-B37C967F27B9")]
     [ClassInterface(ClassInterfaceType.None)]
     public class HistoryClass : _History, History, _GenericElement {
+        public virtual extern void _VtblGap7_3();
         /// <summary>
         /// uFrom holds a single user, while uTo holds a Users collection. A history entry therefore
         /// has one sender and possibly many recipients.
@@ -293,6 +295,7 @@ namespace GoldenTrack {
     [Guid("59887AF3-F961-4D2F-9C39-42626ECBB02E")]
     [ClassInterface(ClassInterfaceType.None)]
     public class HistoryUserClass : _HistoryUser, HistoryUser, _GenericElement {
+        public virtual extern void _VtblGap7_3();
         /// <summary>
         /// Read and receipt state each pair a flag with a date-time string, one pair per recipient
         /// of a history entry.

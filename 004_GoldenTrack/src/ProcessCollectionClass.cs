@@ -13,6 +13,21 @@ namespace GoldenTrack {
     [ClassInterface(ClassInterfaceType.None)]
     public class ProcessCollectionClass : _ProcessCollection, ProcessCollection, Golden._GenericElement {
         
+        public virtual extern void _VtblGap7_3_Slot1();
+        public virtual extern void _VtblGap7_3_Slot2();
+        public virtual extern void _VtblGap7_3_Slot3();
+        
+        // The interfaces name the accessor methods; they reach the same COM members as the properties below.
+        extern int _ProcessCollection.get_ActiveProcessCount();
+        extern void _ProcessCollection.set_ActiveProcessCount(ref int r_iValue);
+        extern short _ProcessCollection.get_index();
+        extern void _ProcessCollection.set_index(ref short r_iValue);
+        extern Process _ProcessCollection.get_ActiveProcess();
+        extern void _ProcessCollection.set_ActiveProcess(ref Process r_objValue);
+        extern string _ProcessCollection.get_SortKey();
+        extern void _ProcessCollection.set_SortKey(ref string r_sValue);
+        extern string Golden._GenericElement.get_key();
+        
         /// <summary>
         /// The getter and setter share one DispId. Both must keep the same value, or late-bound
         /// callers will reach different members.
