@@ -14,6 +14,21 @@ namespace AlvoVex.Apps.Web.GoldenTrack
 		String m_sAppName;
 		
 		/// <summary>
+		/// The lock keeps one session's requests from driving the COM object at the same time; an
+		/// error is written into the response instead of thrown.
+		/// </summary>
+		public void Run( Golden.Request objRequest, Golden.Response objResponse, String sIndexPage ) {
+			lock(this) {
+				try {
+					m_objCOMApp.set_MainPageURL( ref sIndexPage );
+					m_objCOMApp.Run( ref objRequest, ref objResponse );
+				} catch( Exception ex ) {
+					objResponse.WriteLine( ex.ToString() );
+				}
+			}
+		}
+
+		/// <summary>
 		/// The lock serialises logout against other callers on this instance; the COM object is
 		/// released and cannot be used afterwards.
 		/// </summary>
@@ -28,7 +43,7 @@ namespace AlvoVex.Apps.Web.GoldenTrack
 
 		public string Name {
 			// Throws once Logout has cleared the COM object or if Authenticate never succeeded.
-			get { return "GoldenTrack." + m_objCOMApp.Name; }
+			get { return "GoldenTrack." + m_objCOMApp.get_Name(); }
 		}
 
 		public bool Authenticate( User objUser, string sClientIP ) {
@@ -60,7 +75,8 @@ namespace AlvoVex.Apps.Web.GoldenTrack
 		
 		public String SessionId {
 			// Valid only between a successful Authenticate and Logout.
-			get { return m_objCOMApp.SessionID; }
+			get { return m_objCOMApp.get_SessionID(); }
+			set { m_objCOMApp.set_SessionID( ref value ); }
 		}
 	}
 }

@@ -37,7 +37,7 @@ namespace AlvoVex.Apps.Web.GoldenDoc.Web.UI
 			GenericRegion objGenericRegion = (GenericRegion) Parent;
 
 			string sAppName = objGenericRegion.ControlParams["appname"];
-			if (sAppName == "")
+			if ((sAppName == null) || (sAppName == ""))
 			{
 				throw new Exception("Informe a aplicação do GoldenDoc.");
 			}

@@ -1,0 +1,1 @@
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="AlvoVex.Apps.Web.GoldenDoc.Web.UI.gdindex" %>
