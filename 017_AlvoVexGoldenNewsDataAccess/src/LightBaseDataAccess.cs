@@ -62,11 +62,11 @@ namespace AlvoVex.GoldenNews.DataAccess
 		}
 
 		/// <summary>
-		/// Any value other than ASCENDING sorts descending.
+		/// Any value other than Asc sorts descending.
 		/// </summary>
 		private string CreateSortTypeString(SortType sortType)
 		{
-			if(sortType == SortType.ASCENDING)
+			if(sortType == SortType.Asc)
 				return "asc";
 
 			return "desc";
@@ -527,7 +527,7 @@ namespace AlvoVex.GoldenNews.DataAccess
 			foreach(string imageSubDirectory in imageSubDirectories)
 			{
 				string imageSubDirectoryNumberString = 
-                    imageSubDirectory.Substring(imageSubDirectory.LastIndexOf("\\") + 1);
+                    imageSubDirectory.Substring(imageSubDirectory.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 				// Every subfolder of ImagesPath must be named with a plain number. Any other
 				// folder name makes long.Parse throw, and the save is aborted before any file is
 				// copied.
