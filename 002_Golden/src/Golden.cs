@@ -48,6 +48,12 @@ namespace Golden
 		void WriteLine(string sLine);
 	}
 
+	/// <summary>An element of a keyed collection.</summary>
+	public interface _GenericElement
+	{
+		string get_key();
+	}
+
 	public interface Layout
 	{
 		string Body_Bc { get; }
