@@ -18,7 +18,8 @@
 //     <report name="list">{id}: {headline}</report>                        text with {field} marks
 //     <record><id>1</id><headline>First</headline><image_key>a</image_key><image_key>b</image_key></record>
 //   </base>
-// "type" is an LBWFieldType name, "index" LBWIndexType names, "last" the last autonumber given,
+// "type" is an LBWFieldType name, "index" LBWIndexType names, "last" the last autonumber given
+// (at least the highest number in the records),
 // "mask" and "validation" (NOT ISEMPTY(field)) are kept as given. A record has one element per
 // repetition, in order; an empty element is an empty repetition. Dates are dd/MM/yyyy, times
 // hh:mm[:ss], booleans 1 or 0, numbers use '.', images and sounds are base64 with a "format"
@@ -182,6 +183,14 @@ namespace LBCOMLib
                 }
                 data.Records.Add(rec);
             }
+            foreach (FieldDef f in data.Fields.FindAll(f => f.AutoNumbered))
+                foreach (Record rec in data.Records)
+                    foreach (object value in rec.Get(f.Id))
+                    {
+                        long number;
+                        if (long.TryParse(value as string, out number) && number > f.Last)
+                            f.Last = number;
+                    }
             return data;
         }
 
