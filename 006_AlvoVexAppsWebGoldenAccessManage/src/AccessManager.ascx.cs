@@ -76,10 +76,12 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 		{
 			this.InitializeApp();
 
-			// No connected application (no portal or none found): stop here, and OnPreRender hides
-			// the whole control.
+			// No connected application (no portal, or a user who is not an administrator): stop
+			// here, without the child forms, which read GAManagement when they load, and
+			// OnPreRender hides the whole control.
 			if (null == objAccessManagerApp)
 			{
+				this.Controls.Clear();
 				return;
 			}
 

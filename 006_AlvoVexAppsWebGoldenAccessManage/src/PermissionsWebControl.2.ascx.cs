@@ -69,7 +69,15 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager {
 		/// </summary>
 		public void InitControl(string sUserLogin) {
 			UserLogin = sUserLogin;
-			ArrayList objApplications = Permissions.GetApplications(GAManagement.DataAccessName);
+			ArrayList objApplications;
+			try {
+				objApplications = Permissions.GetApplications(GAManagement.DataAccessName);
+			} catch (Exception ex) {
+				// GoldenDoc's settings cannot be read (no COM here): the tab shows the reason and
+				// no application, and the member's other forms still open.
+				RaiseMessage(ex.Message, MessageControl.MessageType.ERROR);
+				objApplications = new ArrayList();
+			}
 			if (objApplications.Count > 0) {
 				ddlApplications.DataSource = objApplications;
 				ddlApplications.DataBind();

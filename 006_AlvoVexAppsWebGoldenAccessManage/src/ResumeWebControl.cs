@@ -70,7 +70,18 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 		private void SetApplications(string sMemberLogin)
 		{
 			Permissions objPermissions = new Permissions(this.GAManagement);
-			ArrayList lstAppNames = objPermissions.GetApplications(this.GAManagement.DataAccessName);
+			ArrayList lstAppNames;
+			try
+			{
+				lstAppNames = objPermissions.GetApplications(this.GAManagement.DataAccessName);
+			}
+			catch (Exception objException)
+			{
+				// GoldenDoc's settings cannot be read (no COM here): the summary shows the reason
+				// and goes on without applications.
+				this.RaiseMessage(objException.Message, MessageControl.MessageType.Error);
+				return;
+			}
 			if (lstAppNames.Count == 0)
 			{
 				// With no applications the repeater is never bound and keeps whatever it showed
