@@ -1,5 +1,13 @@
 -- Schema of the schedule's MySQL storage (provider "MySQLByteFX"): one row per event, with the
--- columns that Business.Event writes and EventGenerator reads.
+-- columns that Business.Event writes and EventGenerator reads. Run as the server's administrator:
+-- mariadb < goldenschedule.sql
+CREATE DATABASE IF NOT EXISTS goldenschedule;
+CREATE USER IF NOT EXISTS 'goldenschedule'@'localhost' IDENTIFIED BY 'goldenschedule';
+CREATE USER IF NOT EXISTS 'goldenschedule'@'127.0.0.1' IDENTIFIED BY 'goldenschedule';
+GRANT ALL ON goldenschedule.* TO 'goldenschedule'@'localhost';
+GRANT ALL ON goldenschedule.* TO 'goldenschedule'@'127.0.0.1';
+USE goldenschedule;
+
 CREATE TABLE IF NOT EXISTS event (
 	id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	name VARCHAR(255) NOT NULL DEFAULT '',

@@ -501,7 +501,7 @@ namespace AlvoVex.GoldenSchedule.Web.UI
 			PageToGeneral();
 			lbTitle.Text = EDIT_TITLE;
 
-			Event objEvent	= objGoldenSchedule.GetEvent(iEventId);
+			Business.Event objEvent	= objGoldenSchedule.GetEvent(iEventId);
 
 			tbName.Text		= objEvent.Name;
 			tbDescription.Text	= objEvent.Description;
