@@ -206,15 +206,19 @@ namespace AlvoVex.Tests
         }
 
         [Fact]
-        public void LookUpDropDownListFillsItselfFromAConnection()
+        public void LookUpDropDownListFillsItselfFromAConnectionAndKeepsItsBoxInStep()
         {
-            WebPage.Context("");
-            LookUpDropDownList list = new LookUpDropDownList { LookUpExtent = "uf", DataValueField = "sigla", DataTextField = "nome" };
-            list.Connection = States();
-            list.MakeLookUp();
+            LookUpDropDownList list = new LookUpDropDownList { ID = "lookup", LookUpExtent = "uf", DataValueField = "sigla", DataTextField = "nome" };
+            string html = WebPage.Run(form => form.Controls.Add(list), page =>
+            {
+                list.Connection = States();
+                list.MakeLookUp();
+            });
             Assert.Equal(new[] { "", "Rio de Janeiro", "São Paulo" }, GoldenControlsTests.Texts(list.DropDownList));
             list.SelectedValue = "SP";
             Assert.Equal("SP", list.TextBoxText);
+            Assert.Contains("id=\"lookup_TextBoxID\" onChange=\"changeValue(&quot;lookup_DropDownListID&quot;,&quot;lookup_TextBoxID&quot;);\"", html);
+            Assert.Contains("id=\"lookup_DropDownListID\" onChange=\"changeValue(&quot;lookup_TextBoxID&quot;,&quot;lookup_DropDownListID&quot;);\"", html);
         }
 
         [Fact]
@@ -324,6 +328,24 @@ namespace AlvoVex.Tests
             Assert.False(loader.IsPostBack);
         }
 
+        class StateOfLoader : UserControlLoader
+        {
+            public object[] State()
+            {
+                return (object[])SaveViewState();
+            }
+        }
+
+        [Fact]
+        public void UserControlLoaderRemembersItsControlByFileName()
+        {
+            WebPage.Context("");
+            StateOfLoader loader = new StateOfLoader { ID = "loader" };
+            loader.Controls.Add(new UserControl { ID = "part", AppRelativeVirtualPath = "~/examples/messagepart.ascx" });
+            Pair child = (Pair)((System.Collections.ArrayList)((Pair)loader.State()[0]).Second)[0];
+            Assert.Equal("C;UC:ASP.messagepart_ascx:/examples;part", child.First);
+        }
+
         class TestPaletteHandler : PaletteChangingHttpHandlerBase
         {
             protected override Assembly GetApplicationAssembly()
@@ -346,6 +368,11 @@ namespace AlvoVex.Tests
             context.Response.Flush();
             Assert.Equal(".box { color: #000000; background: #ff0000; }\n", output.ToString());
             Assert.Equal("text/css", context.Response.ContentType);
+            output = new StringWriter();
+            context = WebPage.Context("src=palette.css", output);
+            new TestPaletteHandler().ProcessRequest(context);
+            context.Response.Flush();
+            Assert.Equal(".box { color: #0000ff; background: #ffffff; }\n", output.ToString());
         }
     }
 }

@@ -303,8 +303,8 @@ namespace AlvoVex.Web.UI
 			// é necessário criar o script para executar a troca das descrições.
 			if (this.ShowTextBox && !this.ddlLookUp.AutoPostBack && !this.txtID.AutoPostBack)
 			{
-				string javaScriptFromDDL = "changeValue(\"" + this.ddlLookUp.ClientID + "\",\"" + this.txtID.ClientID + "\");";
-				string javaScriptFromTxt = "changeValue(\"" + this.txtID.ClientID + "\",\"" + this.ddlLookUp.ClientID + "\");";
+				string javaScriptFromDDL = "changeValue(\"" + this.txtID.ClientID + "\",\"" + this.ddlLookUp.ClientID + "\");";
+				string javaScriptFromTxt = "changeValue(\"" + this.ddlLookUp.ClientID + "\",\"" + this.txtID.ClientID + "\");";
 				this.txtID.Attributes.Add("onChange", javaScriptFromTxt);
 				this.ddlLookUp.Attributes.Add("onChange", javaScriptFromDDL);
 				

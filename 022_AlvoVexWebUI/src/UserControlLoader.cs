@@ -257,9 +257,10 @@ namespace AlvoVex.Web.UI
 
 			if (control is UserControl) 
 			{
-				// The restore code splits this on ':' and reads the type name from part 1 and the
-				// directory from part 2.
-				identifier = "UC:" + ((UserControl)control).GetType().ToString() + ":" + control.TemplateSourceDirectory;
+				// The restore code splits this on ':' and reads the file name from part 1 and the
+				// directory from part 2. Part 1 is written as the generated type was named before
+				// types took their directory too (messagepart.ascx gives "ASP.messagepart_ascx").
+				identifier = "UC:ASP." + Path.GetFileName(((UserControl)control).AppRelativeVirtualPath).Replace(".", "_") + ":" + control.TemplateSourceDirectory;
 			}
 			else 
 			{

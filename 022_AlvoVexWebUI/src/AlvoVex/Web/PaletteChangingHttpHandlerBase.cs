@@ -165,7 +165,7 @@ namespace AlvoVex.Web
         /// <returns></returns>
         protected virtual string GetFirstColor()
         {
-            return "#0000FF";
+            return "0000FF";
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace AlvoVex.Web
         /// <returns></returns>
         protected virtual string GetLastColor()
         {
-            return "#FFFFFF";
+            return "FFFFFF";
         }
 
 

@@ -9,9 +9,7 @@ function li_dovisiblemasktextbox(box, e, mask)
 	if (code < 32 || e.ctrlKey || e.altKey)
 		return true;
 	var c = String.fromCharCode(code);
-	if (box.value == "")
-		li_masktextboxfocus(box, mask);
-	var value = box.value;
+	var value = box.value + mask.replace(/[#CX_]/g, "_").substring(box.value.length);
 	for (var i = 0; i < mask.length; i++)
 	{
 		var m = mask.charAt(i);
@@ -27,18 +25,21 @@ function li_dovisiblemasktextbox(box, e, mask)
 	return false;
 }
 
-// An empty box shows the mask, its free places as '_'.
+// The box shows the whole mask, its free places as '_'.
 function li_masktextboxfocus(box, mask)
 {
-	if (box.value == "")
-		box.value = mask.replace(/[#CX_]/g, "_");
+	box.value = box.value + mask.replace(/[#CX_]/g, "_").substring(box.value.length);
 }
 
-// A box left with no place filled is emptied again.
+// On leaving the box, the empty places after the last one typed are dropped ("10________"
+// gives "10"); a box with no place typed is emptied.
 function li_masktextboxblur(box, mask)
 {
-	if (box.value == mask.replace(/[#CX_]/g, "_"))
-		box.value = "";
+	var value = box.value;
+	var end = value.length;
+	while (end > 0 && (value.charAt(end - 1) == "_" || "#CX_".indexOf(mask.charAt(end - 1)) < 0))
+		end--;
+	box.value = value.substring(0, end);
 }
 
 // Backspace and Delete free the last filled place.
