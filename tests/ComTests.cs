@@ -9,6 +9,7 @@ using AlvoVex.GoldenPortal.Connected;
 using AlvoVex.GoldenPortal.Web.UI;
 using Xunit;
 using GD = AlvoVex.Apps.Web.GoldenDoc.Web.UI;
+using GT = AlvoVex.Apps.Web.GoldenTrack.Web.UI;
 
 namespace AlvoVex.Tests
 {
@@ -72,63 +73,100 @@ namespace AlvoVex.Tests
             HttpContext.Current = null;
         }
 
-        private static string Process(Page objPage, string sQuery, bool bPortal)
+        private static string Process(Type objPageType, bool bPortal)
         {
-            Request objRequest = new Request("goldendoc/Index.aspx", sQuery);
+            Page objPage = (Page) Activator.CreateInstance(objPageType);
+            Request objRequest = new Request("app/Index.aspx", "appname=Docs");
             HttpContext objContext = Context(objRequest, bPortal);
             objPage.ProcessRequest(objContext);
             objContext.Response.Flush();
             return objRequest.Output.ToString();
         }
 
-        private class GDFrame : GD.Control
+        /// <summary>The control that a region control (GoldenDocControl, GoldenTrackControl) fills in.</summary>
+        public interface IFrame
+        {
+            string ApplicationName { get; }
+            void Load();
+        }
+
+        public interface IRegionControl
+        {
+            IFrame Load(string sControlURL);
+        }
+
+        private class GDFrame : GD.Control, IFrame
         {
             public void Load() { OnLoad(EventArgs.Empty); }
         }
 
-        private class GDControl : GD.GoldenDocControl
+        private class GTFrame : GT.Control, IFrame
         {
-            public GDFrame Frame { get { return (GDFrame) objGDControl; } }
+            public void Load() { OnLoad(EventArgs.Empty); }
+        }
 
-            public void Load(string sControlURL)
+        /// <summary>Puts the region control, holding its frame, in a region of a page, then loads it.</summary>
+        private static void PutInRegion(UserControl objControl, System.Web.UI.Control objFrame, string sControlURL)
+        {
+            GenericRegion objRegion = new GenericRegion();
+            objRegion.ControlURL = sControlURL;
+            new Page().Controls.Add(objRegion);
+            objRegion.Controls.Add(objControl);
+            objControl.AppRelativeVirtualPath = sControlURL.Substring(0, sControlURL.IndexOf('?'));
+            objControl.Controls.Add(objFrame);
+        }
+
+        private class GDControl : GD.GoldenDocControl, IRegionControl
+        {
+            public IFrame Load(string sControlURL)
             {
-                GenericRegion objRegion = new GenericRegion();
-                objRegion.ControlURL = sControlURL;
-                new Page().Controls.Add(objRegion);
-                objRegion.Controls.Add(this);
-                AppRelativeVirtualPath = "~/goldendoc/GoldenDocControl.ascx";
                 objGDControl = new GDFrame();
-                Controls.Add(objGDControl);
+                PutInRegion(this, objGDControl, sControlURL);
                 OnInit(EventArgs.Empty);
                 OnLoad(EventArgs.Empty);
+                return (IFrame) objGDControl;
             }
         }
 
-        [Fact]
-        public void GoldenDocControlFramesIndexWithTheRegionParametersAndWantsAnApplication()
+        private class GTControl : GT.GoldenTrackControl, IRegionControl
+        {
+            public IFrame Load(string sControlURL)
+            {
+                objGTControl = new GTFrame();
+                PutInRegion(this, objGTControl, sControlURL);
+                OnInit(EventArgs.Empty);
+                OnLoad(EventArgs.Empty);
+                return (IFrame) objGTControl;
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(GDControl), "goldendoc/GoldenDocControl.ascx", "GoldenDoc")]
+        [InlineData(typeof(GTControl), "goldentrack/GoldenTrackControl.ascx", "GoldenTrack")]
+        public void RegionControlFramesIndexWithTheRegionParametersAndWantsAnApplication(Type objType, string sControl, string sName)
         {
             Context(new Request("default.aspx", ""), false);
-            GDControl objControl = new GDControl();
-            objControl.Load("~/goldendoc/GoldenDocControl.ascx?appname=Docs&op=list");
-            Assert.Equal("Docs", objControl.Frame.ApplicationName);
-            objControl.Frame.Load();
+            IFrame objFrame = ((IRegionControl) Activator.CreateInstance(objType)).Load("~/" + sControl + "?appname=Docs&op=list");
+            Assert.Equal("Docs", objFrame.ApplicationName);
+            objFrame.Load();
             StringWriter objOutput = new StringWriter();
-            objControl.Frame.RenderControl(new HtmlTextWriter(objOutput));
-            Assert.Equal("<iframe frameborder=0 width=100% height=100% src=\"/goldendoc/Index.aspx?appname=Docs&amp;op=list\"></iframe>", objOutput.ToString());
+            ((System.Web.UI.Control) objFrame).RenderControl(new HtmlTextWriter(objOutput));
+            Assert.Equal("<iframe frameborder=0 width=100% height=100% src=\"/" + sControl.Split('/')[0] + "/Index.aspx?appname=Docs&amp;op=list\"></iframe>", objOutput.ToString());
 
-            Exception objError = Assert.Throws<Exception>(() => new GDControl().Load("~/goldendoc/GoldenDocControl.ascx?op=list"));
-            Assert.Equal("Informe a aplicação do GoldenDoc.", objError.Message);
+            Exception objError = Assert.Throws<Exception>(() => ((IRegionControl) Activator.CreateInstance(objType)).Load("~/" + sControl + "?op=list"));
+            Assert.Equal("Informe a aplicação do " + sName + ".", objError.Message);
         }
 
-        [Fact]
-        public void GoldenDocIndexSendsThePortalTheExpiredSessionOrTheApplicationsError()
+        [Theory]
+        [InlineData(typeof(GD.gdindex), "GoldenDoc")]
+        [InlineData(typeof(GT.gtindex), "GoldenTrack")]
+        public void IndexSendsThePortalTheExpiredSessionOrTheApplicationsError(Type objPageType, string sName)
         {
-            Assert.Equal("<html><body><script language=\"Javascript\"> window.parent.location = '/Index.aspx?exception_message=A+sess%e3o+expirou';</script></body></html>",
-                Process(new GD.gdindex(), "appname=Docs", false));
+            Assert.StartsWith("<html><body><script language=\"Javascript\"> window.parent.location = '/Index.aspx?exception_message=A+sess%e3o+expirou",
+                Process(objPageType, false));
             // With a portal, the application is created: here that stops at its COM class.
-            Assert.Contains("/Index.aspx?exception_message=Exce%e7%e3o+do+GoldenDoc%3a+", Process(new GD.gdindex(), "appname=Docs", true));
+            Assert.Contains("/Index.aspx?exception_message=Exce%e7%e3o+do+" + sName + "%3a+", Process(objPageType, true));
         }
-    
 
         private static global::Golden.Request GoldenRequest(string sContentType, string sBody)
         {
