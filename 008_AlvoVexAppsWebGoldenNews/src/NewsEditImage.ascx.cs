@@ -28,9 +28,10 @@ namespace AlvoVex.Apps.Web.GoldenNews
 		/// <summary>
 		/// Reads the stream of the posted file directly; callers must read it before the request
 		/// ends.
+		/// Null when no file was chosen.
 		/// </summary>
 		public System.IO.Stream DataStream{
-			get{ return this.objImgFileAdd.PostedFile.InputStream;}
+			get{ return this.objImgFileAdd.PostedFile == null || this.objImgFileAdd.PostedFile.ContentLength == 0 ? null : this.objImgFileAdd.PostedFile.InputStream;}
 		}
 
 		public string Extension{

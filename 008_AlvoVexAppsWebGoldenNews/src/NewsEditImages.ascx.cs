@@ -260,7 +260,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
                   // The edit=1 flag and the news id let the image handler find an image that may
                   // still be only in the editing copy; width and height both use ThumbnailSize,
                   // giving a square box.
-                  objImage.ImageUrl = String.Format("{0}?imagekey={1}&newsid={2}&width={3}&height={4}&edit=1",  NewsEditImages.IMAGE_DOWNLOAD_URL,
+                  objImage.ImageUrl = String.Format("{0}?imagekey={1}&newsid={2}&width={3}&height={4}&edit=1",  Page.ResolveUrl(NewsEditImages.IMAGE_DOWNLOAD_URL),
                      ((AlvoVex.GoldenNews.Image)e.Item.DataItem).Key,
                      lNewsId,
                      this.ThumbnailSize, this.ThumbnailSize);

@@ -119,6 +119,7 @@ namespace AlvoVex.Apps.Web.GoldenNews {
 
 					try {
 						AlvoVex.GoldenNews.Image objDataImage = objNews.GetImageByKey(imageKey);
+						if (objDataImage == null) throw new ArgumentOutOfRangeException(NEWS_IMAGE_KEY_ATTRIBUTE_NAME);
 
 						AlvoVex.GoldenControls.Web.UI.Image objImageControl = new AlvoVex.GoldenControls.Web.UI.Image();
 						objImageControl.Text = objDataImage.Label;

@@ -259,8 +259,8 @@ namespace AlvoVex.GoldenNews
 
 				return imagesPath;
 			}
-			// Trim throws on null.
-			set {imagesPath = value.Trim();}
+			// Trim throws on null. A relative path is taken from the application's folder.
+			set {imagesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, value.Trim());}
 		}
 
 		/// <summary>
@@ -281,7 +281,7 @@ namespace AlvoVex.GoldenNews
 
 				return tempDirPath;
 			}
-			set {tempDirPath = value.Trim();}
+			set {tempDirPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, value.Trim());}
 		}
 		#endregion
 

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" Inherits="AlvoVex.Apps.Web.GoldenNews.GoldenNews"
-	ApplicationName="GoldenNews" PreviewControlURL="NewsPreviewDefault.ascx" NewsEditPreviewControlURL="NewsPreviewDefault.ascx" ThumbnailSize="100" %>
+	ApplicationName="GoldenNews" PreviewControlURL="~/goldennews/NewsPreviewDefault.ascx" NewsEditPreviewControlURL="~/goldennews/NewsPreviewDefault.ascx" ThumbnailSize="100" %>
 <%@ Register TagPrefix="gc" Namespace="AlvoVex.GoldenControls.Web.UI" Assembly="AlvoVex.GoldenControls.Web.UI" %>
 <%@ Register TagPrefix="gn" TagName="Colors" Src="Colors.ascx" %>
 <%@ Register TagPrefix="gn" TagName="News" Src="News.ascx" %>
@@ -9,7 +9,7 @@
 <div class="gn_application">
 	<div class="gn_title">Notícias <asp:HyperLink id="lnkHelp" runat="server" NavigateUrl="#" CssClass="gn_help">Ajuda</asp:HyperLink></div>
 	<asp:Panel id="pnlTabControlPanel" runat="server" CssClass="gn_tabs">
-		<gc:TabControl id="objTabControl" runat="server" TabClass="gn_tab" SelectedTabClass="gn_tab_selected">
+		<gc:TabControl id="objTabControl" runat="server" SelectedTabIndex="1" TabClass="gn_tab" SelectedTabClass="gn_tab_selected">
 			<Tabs>
 				<gc:Tab Text="Notícias" Control="objNews" />
 				<gc:Tab Text="Contextos" Control="objContexts" />

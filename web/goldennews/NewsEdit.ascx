@@ -4,7 +4,7 @@
 <%@ Register TagPrefix="gn" TagName="NewsEditImages" Src="NewsEditImages.ascx" %>
 <%@ Register TagPrefix="gn" TagName="NewsEditContexts" Src="NewsEditContexts.ascx" %>
 <%@ Register TagPrefix="gn" TagName="NewsEditPreview" Src="NewsEditPreview.ascx" %>
-<gc:TabControl id="objTabControl" runat="server" TabClass="gn_tab" SelectedTabClass="gn_tab_selected">
+<gc:TabControl id="objTabControl" runat="server" SelectedTabIndex="1" TabClass="gn_tab" SelectedTabClass="gn_tab_selected">
 	<Tabs>
 		<gc:Tab Text="Geral" Control="objNewsEditGeneral" />
 		<gc:Tab Text="Imagens" Control="objNewsEditImages" />
