@@ -36,7 +36,7 @@
 
 	void btnSend_Click(object sender, EventArgs e)
 	{
-		lblSent.Text = "Data: " + when.Text + " | CEP: " + cep.Text + " (" + cep.RawText + ")";
+		lblSent.Text = "Data: " + when.Text + " | CEP: " + cep.Text + " (" + cep.RawText + ") | Placa: " + plate.Text + " (" + plate.RawText + ")";
 	}
 
 	void btnSearch_Click(object sender, EventArgs e)
@@ -106,6 +106,7 @@
 	<h3>Data e máscara</h3>
 	<ui:PopupCalendar id="when" runat="server" />
 	<ui:MaskedTextBox id="cep" runat="server" Mask="#####-###" />
+	<ui:MaskedTextBox id="plate" runat="server" Mask="___-####" ShowMask="false" />
 	<asp:Button id="btnSend" runat="server" Text="Enviar" OnClick="btnSend_Click" />
 	<asp:Label id="lblSent" runat="server" />
 
