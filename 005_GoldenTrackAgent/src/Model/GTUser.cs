@@ -72,4 +72,34 @@ namespace GoldenTrackAgent.Model
 			}
 		}
 	}
+
+	/// <summary>
+	/// Users keyed by Login; a login added twice (a user listed alone and again through a group)
+	/// keeps the first entry, so each user is mailed once.
+	/// </summary>
+	public class GTUserCollection
+	{
+		private System.Collections.IDictionary m_objUsers;
+
+		public GTUserCollection()
+		{
+			this.m_objUsers = new System.Collections.Hashtable();
+		}
+
+		public void add(GTUser objUser)
+		{
+			if(!this.m_objUsers.Contains(objUser.Login))
+			{
+				this.m_objUsers.Add(objUser.Login,objUser);
+			}
+		}
+
+		public System.Collections.ICollection Values
+		{
+			get
+			{
+				return this.m_objUsers.Values;
+			}
+		}
+	}
 }
