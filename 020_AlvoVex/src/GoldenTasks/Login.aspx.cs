@@ -51,7 +51,14 @@ namespace GoldenTasks
 			this.portal1.PortalName = "GoldenPortal";
 			this.portal1.WebForm = this;
 			this.Load += new System.EventHandler(this.Page_Load);
+			this.lgcLogin.LoggedIn += new System.EventHandler(this.lgcLogin_LoggedIn);
 
+		}
+
+		private void lgcLogin_LoggedIn(object sender, System.EventArgs e)
+		{
+			// LoggedIn follows a plain login and a required password change alike.
+			Response.Redirect("Index.aspx");
 		}
 
 		private System.ComponentModel.IContainer components = null;

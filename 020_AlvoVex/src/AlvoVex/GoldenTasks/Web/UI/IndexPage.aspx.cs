@@ -54,7 +54,7 @@ namespace AlvoVex.GoldenTasks.Web.UI
 			}
 			// Runs whether or not a portal session existed. This overload ends the response, so
 			// nothing after it executes.
-			Response.Redirect("login.aspx");
+			Response.Redirect("Login.aspx");
 	}
 	}
 }
