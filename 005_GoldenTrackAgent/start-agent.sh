@@ -9,6 +9,6 @@ GT="$PWD/sample"
 REG="${MONO_REGISTRY_PATH:-/etc/mono/registry}/LocalMachine/software/alvovex/golden/track"
 mkdir -p "$REG" "$GT/Agent"
 printf '<values>\n<value name="Path"\ntype="string">%s</value>\n</values>\n' "$GT" > "$REG/values.xml"
-export MONO_IOMAP=all
+export MONO_IOMAP=all LIGHTBASE_DATA="$GT/lightbase"
 mono-service -l:/tmp/GoldenTrackAgent.lock -d:"$GT" -m:GoldenTrackAgent "$PWD/bin/Debug/GoldenTrackAgent.exe"
 echo "GoldenTrackAgent started; log in $GT/Agent/"
