@@ -47,9 +47,6 @@ namespace GoldenTrackAgent
 			this.objReader = new GTReader(m_sGoldenTrackPath);
 			this.objListBases = new ArrayList();
 			this.objThread = new Thread(new ThreadStart(this.Run));			
-			// Stop only suspends the scanner; as a background thread it no longer keeps the
-			// stopped service's process alive.
-			this.objThread.IsBackground = true;
 		}
 
 		public static GTThread getInstance()
