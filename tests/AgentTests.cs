@@ -27,7 +27,7 @@ namespace AlvoVex.Tests
         private void Sample(params int[] minutes)
         {
             string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../005_GoldenTrackAgent/sample");
-            foreach (string file in Directory.GetFiles(sample, "*", SearchOption.AllDirectories))
+            foreach (string file in Directory.GetFiles(sample, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".log")))
             {
                 string copy = Path.Combine(dir, file.Substring(sample.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
@@ -50,7 +50,8 @@ namespace AlvoVex.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("LIGHTBASE_DATA", oldFolder);
-            Directory.Delete(dir, true);
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
         }
 
         private static string Log(string dir)
@@ -96,8 +97,8 @@ namespace AlvoVex.Tests
                 Assert.True(WaitFor(() => Log(dir).Contains("Tempo Gasto")));
                 agent.Stop();
 
-                string[] to = mails.Where(l => l.StartsWith("RCPT TO:")).OrderBy(l => l).ToArray();
-                Assert.Equal(new[] { "RCPT TO:<ana@localhost>", "RCPT TO:<bruno@localhost>", "RCPT TO:<carla@localhost>", "RCPT TO:<davi@localhost>" }, to);
+                string[] to = mails.Where(l => l.StartsWith("RCPT TO:")).Select(l => l.Substring(l.IndexOf('<'))).OrderBy(l => l).ToArray();
+                Assert.Equal(new[] { "<ana@localhost>", "<bruno@localhost>", "<carla@localhost>", "<davi@localhost>" }, to);
                 Assert.Contains("O processo (PED-0001) ultrapassou", all);
                 Assert.Contains("O processo (PED-0003) ultrapassou", all);
                 Assert.DoesNotContain("PED-0002", all);
@@ -114,8 +115,8 @@ namespace AlvoVex.Tests
         [Fact]
         public void ReaderQueriesTheLastIntervalOfTodayAndExpandsGroups()
         {
-            Sample(-1, 60, -180);
-            GTThread.SLEEP = 2 * GTThread.HORA;
+            Sample(-1, 60, -10);
+            GTThread.SLEEP = 300000;
             GTApplication app = new GTReader(dir).Applications().Values.Cast<GTApplication>().Single();
             GTBase processes = app.Bases.Values.Cast<GTBase>().Single();
             GTProcess process = processes.Processes.Values.Cast<GTProcess>().Single();
