@@ -65,7 +65,7 @@ namespace GoldenAccess
 				{
 					throw Directory.Error(1023, "O usuário '" + sLogin + "' está desabilitado.");
 				}
-				return new User(objDirectory.ReadUser(objUser));
+				return new User(objDirectory.ReadUser(objUser), objDirectory);
 			}
 		}
 
@@ -73,7 +73,7 @@ namespace GoldenAccess
 		{
 			lock (Directory.Lock)
 			{
-				return new User(objDirectory.ReadUser(objDirectory.Load().Get("user", sLogin)));
+				return new User(objDirectory.ReadUser(objDirectory.Load().Get("user", sLogin)), objDirectory);
 			}
 		}
 
@@ -285,7 +285,7 @@ namespace GoldenAccess
 					{
 						break;
 					}
-					objMembers.Add(objMember is UserInfo ? (object) new User((UserInfo) objMember) : new Group((GroupInfo) objMember));
+					objMembers.Add(objMember is UserInfo ? (object) new User((UserInfo) objMember, objDirectory) : new Group((GroupInfo) objMember));
 				}
 				return new MembersResultSet(objMembers, objFound.Count);
 			}
@@ -553,7 +553,7 @@ namespace GoldenAccess
 		public object ReadMember(XmlElement objMember)
 		{
 			MemberInfo objInfo = ReadInfo(objMember);
-			return objInfo is UserInfo ? (object) new User((UserInfo) objInfo) : new Group((GroupInfo) objInfo);
+			return objInfo is UserInfo ? (object) new User((UserInfo) objInfo, this) : new Group((GroupInfo) objInfo);
 		}
 
 		public MemberInfo ReadInfo(XmlElement objMember)

@@ -155,30 +155,50 @@ namespace GoldenAccess
 		static GroupInfo() { Register(); }
 	}
 
-	/// <summary>A user of the directory (an authenticated one when Access.Authenticate gives it).</summary>
+	/// <summary>
+	/// A user of the directory (an authenticated one when Access.Authenticate gives it); its values
+	/// are read from the directory when asked, so they follow later changes (a password changed).
+	/// </summary>
 	public class User : ComObjects.ComObject, IMember
 	{
 		static User() { Register(); }
 
 		private UserInfo objUserInfo;
+		private Directory objDirectory;
 
-		internal User(UserInfo objUserInfo)
+		internal User(UserInfo objUserInfo, Directory objDirectory)
 		{
 			this.objUserInfo = objUserInfo;
+			this.objDirectory = objDirectory;
 		}
 
-		public UserInfo UserInfo { get { return objUserInfo; } }
+		public UserInfo UserInfo
+		{
+			get
+			{
+				lock (Directory.Lock)
+				{
+					System.Xml.XmlElement objUser = objDirectory.Load().Find("user", objUserInfo.Login);
+					if (objUser != null)
+					{
+						objUserInfo = objDirectory.ReadUser(objUser);
+					}
+					return objUserInfo;
+				}
+			}
+		}
+
 		public string Login { get { return objUserInfo.Login; } }
-		public string Name { get { return objUserInfo.Name; } }
-		public string EMail { get { return objUserInfo.EMail; } }
-		public bool IsAdm { get { return objUserInfo.IsAdm; } }
-		public bool Disabled { get { return objUserInfo.Disabled; } }
-		public bool ChangePassword { get { return objUserInfo.ChangePassword; } }
-		public VBA.Collection Groups { get { return objUserInfo.Groups; } }
+		public string Name { get { return UserInfo.Name; } }
+		public string EMail { get { return UserInfo.EMail; } }
+		public bool IsAdm { get { return UserInfo.IsAdm; } }
+		public bool Disabled { get { return UserInfo.Disabled; } }
+		public bool ChangePassword { get { return UserInfo.ChangePassword; } }
+		public VBA.Collection Groups { get { return UserInfo.Groups; } }
 
 		public object get_Fields(string sFieldName)
 		{
-			return objUserInfo.get_Fields(sFieldName);
+			return UserInfo.get_Fields(sFieldName);
 		}
 	}
 
