@@ -16,9 +16,9 @@
 		<tr><td>Data</td><td><asp:Calendar id="cldBeginDate" runat="server" /></td></tr>
 		<tr><td>Hora</td><td><asp:TextBox id="tbHour" runat="server" Columns="5" /></td></tr>
 		<tr><td>Duração (horas)</td><td><asp:DropDownList id="ddlDuration" runat="server">
-			<asp:ListItem Value="0.5">0,5</asp:ListItem>
+			<asp:ListItem Value="0,5">0,5</asp:ListItem>
 			<asp:ListItem Value="1">1</asp:ListItem>
-			<asp:ListItem Value="1.5">1,5</asp:ListItem>
+			<asp:ListItem Value="1,5">1,5</asp:ListItem>
 			<asp:ListItem Value="2">2</asp:ListItem>
 			<asp:ListItem Value="3">3</asp:ListItem>
 			<asp:ListItem Value="4">4</asp:ListItem>
