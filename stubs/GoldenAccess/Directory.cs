@@ -512,7 +512,7 @@ namespace GoldenAccess
 					throw Error(1028, "O campo '" + objCol.Key + "' não existe.");
 				}
 				object objValue = objCol.Value;
-				foreach (object objItem in (objValue is ICollection && !(objValue is string)) ? (ICollection) objValue : new object[] { objValue })
+				foreach (object objItem in (objValue is ICollection && !(objValue is string)) ? (ICollection) objValue : (objValue == null ? new object[0] : new object[] { objValue }))
 				{
 					XmlElement objColElement = objDocument.CreateElement("col");
 					objColElement.SetAttribute("name", objField.Name);
