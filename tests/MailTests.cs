@@ -27,7 +27,7 @@ namespace AlvoVex.Tests
         /// <summary>
         /// A one-message SMTP listener on 127.0.0.1 that offers AUTH PLAIN and keeps every line it reads.
         /// </summary>
-        static Task<List<string>> ListenOnce(TcpListener listener)
+        internal static Task<List<string>> ListenOnce(TcpListener listener)
         {
             return Task.Run(() =>
             {
