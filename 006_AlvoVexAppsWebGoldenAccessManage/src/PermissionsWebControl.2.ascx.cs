@@ -7,14 +7,6 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager {
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Copyright = AlvoVex.GoldenPortal.Copyright;
-	using SqlUtils = AlvoVex.GoldenPortal.SqlUtils;
-	using DateTimeUtils = AlvoVex.GoldenPortal.DateUtils;
-	using ClientUserInfo = AlvoVex.GoldenPortal.Security.ClientUserInfo;
-	using UserAccess = AlvoVex.GoldenPortal.Security.UserAccess;
-	using AccessTracker = AlvoVex.GoldenPortal.Tracker.AccessTracker;
-	using WebPageTitle = AlvoVex.Web.UI.PageTitle;
-	using GAUserControl = AlvoVex.GoldenPortal.Security.GAUserControl;
 	using GoldenDoc;
 	using MessageControl = AlvoVex.GoldenControls.Web.UI.MessageControl;
 	using Image = System.Web.UI.WebControls.Image;
@@ -77,7 +69,15 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager {
 		/// </summary>
 		public void InitControl(string sUserLogin) {
 			UserLogin = sUserLogin;
-			ArrayList objApplications = Permissions.GetApplications(GAManagement.DataAccessName);
+			ArrayList objApplications;
+			try {
+				objApplications = Permissions.GetApplications(GAManagement.DataAccessName);
+			} catch (Exception ex) {
+				// GoldenDoc's settings cannot be read (no COM here): the tab shows the reason and
+				// no application, and the member's other forms still open.
+				RaiseMessage(ex.Message, MessageControl.MessageType.ERROR);
+				objApplications = new ArrayList();
+			}
 			if (objApplications.Count > 0) {
 				ddlApplications.DataSource = objApplications;
 				ddlApplications.DataBind();
