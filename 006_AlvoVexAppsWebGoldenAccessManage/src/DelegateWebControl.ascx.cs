@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Runtime.InteropServices;
 
-using GoldenAccess;
 using GoldenTrack;
 using AlvoVex.GoldenPortal.Web.UI;
 using AlvoVex.GoldenAccess;
