@@ -17,16 +17,6 @@ using Application = AlvoVex.Apps.Web.GoldenAccessManager.Application;
 
 namespace AlvoVex.Tests
 {
-    internal static class AccessManagerSettings
-    {
-        // Read from the test assembly's .config before a test sets up the ASP.NET host (see ScheduleSettings).
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Read()
-        {
-            Assert.NotNull(Settings.Instance);
-        }
-    }
-
     /// <summary>The access manager (006): its application and its controls' handlers, on a copy of the shipped directory.</summary>
     public class AccessManagerTests : IDisposable
     {
@@ -34,6 +24,15 @@ namespace AlvoVex.Tests
         readonly string directory = Path.Combine(Path.GetTempPath(), "gam-" + Guid.NewGuid().ToString("N") + ".xml");
         readonly Application app = new Application();
         readonly Host host = new Host();
+
+        static AccessManagerTests()
+        {
+            // The settings of web.config's GoldenAccessManager section, with a result limit of 2.
+            Settings settings = (Settings)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Settings));
+            typeof(Settings).GetField("sApplicationColor", Members).SetValue(settings, "402010");
+            typeof(Settings).GetField("lMaxResultCount", Members).SetValue(settings, 2L);
+            typeof(Settings).GetField("objUniqueInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, settings);
+        }
 
         public AccessManagerTests()
         {
