@@ -14,14 +14,16 @@ using Xunit;
 namespace AlvoVex.Tests
 {
     /// <summary>
-    /// The workflow agent (005) on a copy of its sample configuration, whose timed stages are dated
-    /// relative to now; runs in the LightBase collection since LIGHTBASE_DATA is process-wide.
+    /// The workflow agent (005) on a copy of its sample configuration whose timed stages are dated
+    /// relative to now; its bases go under a server folder of their own in the LightBase data folder
+    /// (the LightBase stand-in reads each base file once per process). In the LightBase collection,
+    /// since its tests move LIGHTBASE_DATA.
     /// </summary>
     [Collection("LightBase")]
     public class AgentTests : IDisposable
     {
-        private readonly string oldFolder = Environment.GetEnvironmentVariable("LIGHTBASE_DATA");
         private readonly string dir = Path.Combine(Path.GetTempPath(), "gt-" + Guid.NewGuid().ToString("N"));
+        private readonly string data = Path.Combine(Environment.GetEnvironmentVariable("LIGHTBASE_DATA"), Guid.NewGuid().ToString("N"));
 
         /// <summary>Copies the sample and dates processes 1, 2 and 3 the given minutes from now.</summary>
         private void Sample(params int[] minutes)
@@ -29,11 +31,13 @@ namespace AlvoVex.Tests
             string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../005_GoldenTrackAgent/sample");
             foreach (string file in Directory.GetFiles(sample, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".log")))
             {
-                string copy = Path.Combine(dir, file.Substring(sample.Length + 1));
+                string copy = file.Contains("/lightbase/127.0.0.1/") ? Path.Combine(data, "GTUDB", Path.GetFileName(file)) : Path.Combine(dir, file.Substring(sample.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }
-            string bases = Path.Combine(dir, "lightbase/127.0.0.1/GTUDB/GTPedidos.lbb");
+            string app = Path.Combine(dir, "Compras/Compras.xml");
+            File.WriteAllText(app, File.ReadAllText(app).Replace("<server>127.0.0.1</server>", "<server>" + Path.GetFileName(data) + "</server>"));
+            string bases = Path.Combine(data, "GTUDB/GTPedidos.lbb");
             XmlDocument doc = new XmlDocument();
             doc.Load(bases);
             XmlNodeList records = doc.SelectNodes("/base/record");
@@ -44,14 +48,13 @@ namespace AlvoVex.Tests
                 records[i]["GT_timed_time"].InnerText = timed.ToString("HH:mm");
             }
             doc.Save(bases);
-            Environment.SetEnvironmentVariable("LIGHTBASE_DATA", Path.Combine(dir, "lightbase"));
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("LIGHTBASE_DATA", oldFolder);
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
+            foreach (string folder in new[] { dir, data })
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
         }
 
         private static string Log(string dir)
