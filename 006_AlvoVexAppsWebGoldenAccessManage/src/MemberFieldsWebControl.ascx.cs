@@ -10,6 +10,7 @@ using AlvoVex.GoldenAccess;
 using AlvoVex.GoldenPortal.Web.UI;
 using AlvoVex.GoldenControls.Web.UI;
 using AlvoVex.Web.UI;
+using MessageControl = AlvoVex.GoldenControls.Web.UI.MessageControl;
 
 namespace AlvoVex.Apps.Web.GoldenAccessManager
 {
