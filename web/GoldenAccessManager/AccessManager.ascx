@@ -50,9 +50,9 @@
 							<asp:TemplateColumn>
 								<ItemStyle Wrap="False"></ItemStyle>
 								<ItemTemplate>
-									<asp:ImageButton id="imbPermissions" runat="server" CommandName="RESUME"></asp:ImageButton>
-									<asp:ImageButton id="imbEdit" runat="server" CommandName="EDIT"></asp:ImageButton>
-									<asp:ImageButton id="imbDelete" runat="server" CommandName="DELETE"></asp:ImageButton>
+									<asp:ImageButton id="imbPermissions" runat="server" ImageUrl="Resource.ashx?src=permissions.gif" CommandName="RESUME"></asp:ImageButton>
+									<asp:ImageButton id="imbEdit" runat="server" ImageUrl="Resource.ashx?src=edit.gif" CommandName="EDIT"></asp:ImageButton>
+									<asp:ImageButton id="imbDelete" runat="server" ImageUrl="Resource.ashx?src=delete.gif" CommandName="DELETE"></asp:ImageButton>
 								</ItemTemplate>
 							</asp:TemplateColumn>
 						</Columns>

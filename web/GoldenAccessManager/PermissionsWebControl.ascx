@@ -11,8 +11,8 @@
 		<asp:TemplateColumn>
 			<ItemStyle Wrap="False"></ItemStyle>
 			<ItemTemplate>
-				<asp:ImageButton id="ibEdit" runat="server" AlternateText="Editar"></asp:ImageButton>
-				<asp:ImageButton id="imbDelete" runat="server" AlternateText="Excluir"></asp:ImageButton>
+				<asp:ImageButton id="ibEdit" runat="server" ImageUrl="Resource.ashx?src=edit.gif" AlternateText="Editar"></asp:ImageButton>
+				<asp:ImageButton id="imbDelete" runat="server" ImageUrl="Resource.ashx?src=delete.gif" AlternateText="Excluir"></asp:ImageButton>
 			</ItemTemplate>
 			<EditItemTemplate>
 				<asp:LinkButton id="lbUpdate" runat="server">Salvar</asp:LinkButton>
