@@ -31,7 +31,7 @@ http {
 	server {
 		listen 127.0.0.1:$PORT;
 		root $ROOT/web;
-		index default.aspx;
+		index Index.aspx;
 		location ~* ^/(bin|App_Data)(/|\$) { deny all; }
 		location / {
 			include /etc/nginx/fastcgi_params;

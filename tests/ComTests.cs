@@ -145,7 +145,7 @@ namespace AlvoVex.Tests
         [InlineData(typeof(GTControl), "goldentrack/GoldenTrackControl.ascx", "GoldenTrack")]
         public void RegionControlFramesIndexWithTheRegionParametersAndWantsAnApplication(Type objType, string sControl, string sName)
         {
-            Context(new Request("default.aspx", ""), false);
+            Context(new Request("Index.aspx", ""), false);
             IFrame objFrame = ((IRegionControl) Activator.CreateInstance(objType)).Load("~/" + sControl + "?appname=Docs&op=list");
             Assert.Equal("Docs", objFrame.ApplicationName);
             objFrame.Load();

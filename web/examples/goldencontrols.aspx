@@ -80,7 +80,7 @@
 		</gc:MessageControl>
 	</asp:Panel>
 	<asp:Panel id="pnlImage" runat="server">
-		<gc:Image runat="server" Source="/images/change_password.gif" Link="../default.aspx" LinkTarget="_self" Text="Portal" Align="left" />
+		<gc:Image runat="server" Source="/images/change_password.gif" Link="../Index.aspx" LinkTarget="_self" Text="Portal" Align="left" />
 		<p>Cliente: <asp:Label id="lblClient" runat="server" /></p>
 	</asp:Panel>
 </form>
