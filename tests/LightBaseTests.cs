@@ -137,6 +137,7 @@ namespace AlvoVex.Tests
 
             Assert.Equal(new object[] { "Ana S. Souza", "Carla Dias" }, Column("select name from People", "name"));
             Assert.Equal(new object[] { "111", "222", "777" }, (object[])Column("select phones from People where OID = 1", "phones")[0]);
+            Assert.Equal(2, adapter.Fill(new DataSet()));
         }
 
         [Fact]

@@ -152,6 +152,20 @@ namespace AlvoVex.Tests
 		}
 
 		[Fact]
+		public void AnItemWithoutTitleAndTextIsRefused()
+		{
+			InDomain(() =>
+			{
+				NewsItem objNews = NewsData.Publisher.CreateNews();
+				objNews.Headline = objNews.Text = "";
+				int iCount = NewsData.Publisher.GetNews().Count;
+
+				Assert.Equal("O texto da notícia deve ser informado.", Assert.Throws<PropertyValueException>(() => NewsData.Publisher.SaveNews(objNews)).Message);
+				Assert.Equal(iCount, NewsData.Publisher.GetNews().Count);
+			});
+		}
+
+		[Fact]
 		public void EditingChangesTextDatesAndFlags()
 		{
 			InDomain(() =>

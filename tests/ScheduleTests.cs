@@ -4,9 +4,12 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using AlvoVex.GoldenAccess;
 using AlvoVex.GoldenSchedule;
 using AlvoVex.GoldenSchedule.Business;
+using AlvoVex.GoldenControls.Web.UI;
 using Xunit;
 using DayOfWeek = AlvoVex.GoldenSchedule.Business.DayOfWeek;
 
@@ -120,6 +123,49 @@ namespace AlvoVex.Tests
 			DataTable objFound = objApplication.Search("dentist", objApplication.UserName).Tables[0];
 			Assert.Equal(new[] { "dentist" }, objFound.Rows.Cast<DataRow>().Select(r => (string)r["name"]).ToArray());
 			Assert.Empty(objApplication.Search("dentist", "JOAO").Tables[0].Rows);
+		}
+
+		// The add/edit form's controls as its markup names them; the name and its validator (the
+		// only one enabled, every validator watching the name) on "Geral".
+		private class AddEditForm : AlvoVex.GoldenSchedule.Web.UI.AddEditFormControl
+		{
+			public AddEditForm()
+			{
+				foreach (System.Reflection.FieldInfo objField in typeof(AlvoVex.GoldenSchedule.Web.UI.AddEditFormControl).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => typeof(Control).IsAssignableFrom(f.FieldType)))
+				{
+					Control objControl = (Control)Activator.CreateInstance(objField.FieldType);
+					objControl.ID = objField.Name;
+					objField.SetValue(this, objControl);
+					Controls.Add(objControl);
+					if (objControl is BaseValidator)
+					{
+						((BaseValidator)objControl).ControlToValidate = "tbName";
+						((BaseValidator)objControl).Enabled = objControl == vldName;
+					}
+				}
+				pnlGeneral.Controls.Add(tbName);
+				pnlGeneral.Controls.Add(vldName);
+				objTabs.Tabs.Add(new Tab { Text = "Geral", Control = "pnlGeneral" });
+				objTabs.Tabs.Add(new Tab { Text = "Periodicidade", Control = "pnlPeriodicity" });
+				objTabs.SelectedTabIndex = 1;
+			}
+		}
+
+		[Fact]
+		public void AnEmptyNameKeepsTheFormOnGeneralAndNothingIsSaved()
+		{
+			AddEditForm objForm = new AddEditForm();
+			string sRaised = "";
+			objForm.ConfirmAddEdit += (sender, e) => sRaised += "saved";
+			objForm.Error += (sender, e) => sRaised += "error";
+			WebPage.Run(form => form.Controls.Add(objForm), page =>
+			{
+				WebPage.Click(objForm.FindControl("objTabs").FindControl("2"));
+				WebPage.Click(objForm.FindControl("btOk"));
+			});
+			Assert.Equal(1, ((TabControl)objForm.FindControl("objTabs")).SelectedTabIndex);
+			Assert.False(((BaseValidator)objForm.FindControl("vldName")).IsValid);
+			Assert.Equal("", sRaised);
 		}
 	}
 }

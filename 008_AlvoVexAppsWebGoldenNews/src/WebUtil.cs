@@ -9,7 +9,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 {
 	public class WebUtil
 	{
-		private const string IMAGE_DOWNLOAD_URL = "goldennews/Image.ashx";
+		private const string IMAGE_DOWNLOAD_URL = "~/goldennews/Image.ashx";
 		public const string OP_REQUEST_PARAM_NAME = "op";
 		public const string GOTO_NEWS_OPERATION = "gotonews";
 		public const string GOTO_PAGE_OPERATION = "gotopage";

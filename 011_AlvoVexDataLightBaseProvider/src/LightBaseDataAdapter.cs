@@ -202,6 +202,7 @@ namespace AlvoVex.Data.LightBaseProvider
 			int iRowCount = objReader.Count;
 			// Count is read before the reader is closed.
 			objReader.Close();
+			objReader = null;
 			return iRowCount ;
 
 		}

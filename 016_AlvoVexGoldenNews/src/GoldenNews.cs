@@ -252,6 +252,8 @@ namespace AlvoVex.GoldenNews
 			// check on save.
 			objAccessRules.CheckUpdateNews(newsToSave);
 
+			newsToSave.ValidateInfo();
+
 			// NEW_NEWS_ID marks an item never stored, so it is inserted instead of updated.
 			if (newsToSave.Id == -1)
 				objDataAccess.AddNews(newsToSave);

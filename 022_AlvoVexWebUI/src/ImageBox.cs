@@ -348,11 +348,8 @@ namespace AlvoVex.Web.UI
 				// Setting an image always leaves edit mode, even when the same URL is assigned
 				// again.
 				EditMode = false;
-				if (value != this.ImageUrl)
-				{
-					ViewState["imageUrl"] = value;
-					CreateChildControls();
-				}
+				ViewState["imageUrl"] = value;
+				CreateChildControls();
 			}
 		}
 

@@ -477,6 +477,8 @@ namespace AlvoVex.GoldenSchedule.Web.UI
 			// while it holds invalid input.
 			if (ValidateForm())
 				objTabs.SelectedTabIndex = e.TabIndex;
+			else
+				e.TabIndex = -1;
 		}
 		#endregion
 
