@@ -28,6 +28,9 @@ namespace AlvoVex.Tests
         /// <summary>Copies the sample and dates processes 1, 2 and 3 the given minutes from now.</summary>
         private void Sample(params int[] minutes)
         {
+            // The agent queries today only, up to five minutes back: wait out the minutes around midnight.
+            while (DateTime.Now.TimeOfDay < TimeSpan.FromMinutes(6) || DateTime.Now.TimeOfDay > new TimeSpan(23, 59, 0))
+                Thread.Sleep(1000);
             string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../005_GoldenTrackAgent/sample");
             foreach (string file in Directory.GetFiles(sample, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".log")))
             {

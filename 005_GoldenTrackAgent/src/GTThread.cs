@@ -62,8 +62,8 @@ namespace GoldenTrackAgent
 		{
 			if(this.objThread.ThreadState == ThreadState.Unstarted)
 			{
-				this.objThread.Start();		
 				write("Start");
+				this.objThread.Start();		
 			}
 		}
 
@@ -84,8 +84,8 @@ namespace GoldenTrackAgent
 
 		public void Resume()
 		{
-			this.objThread.Resume();
 			write("Resume");
+			this.objThread.Resume();
 		}
 
 		public void Run()
