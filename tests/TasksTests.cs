@@ -97,7 +97,8 @@ namespace AlvoVex.Tests
         class Login : global::GoldenTasks.Login
         {
             readonly string password;
-            public Login(TasksTests test, string password) { this.password = password; EnableEventValidation = false; lgcLogin = new LoginControl(); Init += delegate { test.Session(); }; }
+            readonly short button;
+            public Login(TasksTests test, string password, short button = 3) { this.password = password; this.button = button; EnableEventValidation = false; lgcLogin = new LoginControl(); Init += delegate { test.Session(); }; }
             protected override void OnInit(EventArgs e) { HtmlForm form = new HtmlForm(); Controls.Add(form); form.Controls.Add(lgcLogin); base.OnInit(e); }
             protected override void OnLoadComplete(EventArgs e)
             {
@@ -105,23 +106,39 @@ namespace AlvoVex.Tests
                 lgcLogin.FindControl("-");
                 WebPage.Find<TextBox>(lgcLogin, t => t.TabIndex == 1).Text = "admin";
                 WebPage.Find<TextBox>(lgcLogin, t => t.TabIndex == 2).Text = password;
-                WebPage.Click(WebPage.Find<ImageButton>(lgcLogin, b => b.TabIndex == 3));
+                WebPage.Click(WebPage.Find<ImageButton>(lgcLogin, b => b.TabIndex == button));
             }
         }
 
-        [Fact]
-        public void LoginGoesToTheTaskListAndAWrongPasswordShowsTheMessage()
+        void LoggedOutWithTheDirectoryInAppData()
         {
             manager.Logout();
             string app = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data");
             Directory.CreateDirectory(app);
             File.Copy(directory, Path.Combine(app, "GoldenAccess.xml"), true);
+        }
+
+        [Fact]
+        public void LoginGoesToTheTaskListAndAWrongPasswordShowsTheMessage()
+        {
+            LoggedOutWithTheDirectoryInAppData();
             Login wrong = new Login(this, "wrong");
             Assert.Contains("Login ou senha inválidos.", WebPage.Run(wrong));
             Assert.Null(wrong.Response.RedirectLocation);
             Login right = new Login(this, "admin");
             WebPage.Run(right);
             Assert.EndsWith("/Index.aspx", right.Response.RedirectLocation);
+            Assert.True(manager.HasUserLogged);
+        }
+
+        [Fact]
+        public void TheChangePasswordButtonLogsInFirstAndOpensTheChangeFormOnlyForTheRightPassword()
+        {
+            LoggedOutWithTheDirectoryInAppData();
+            string wrong = WebPage.Run(new Login(this, "wrong", 4));
+            Assert.Contains("Login ou senha inválidos.", wrong);
+            Assert.DoesNotContain("_NewPassword", wrong);
+            Assert.Contains("_NewPassword", WebPage.Run(new Login(this, "admin", 4)));
             Assert.True(manager.HasUserLogged);
         }
 

@@ -53,7 +53,7 @@
 
 	protected override void OnPreRender(EventArgs e)
 	{
-		bool bInside = objPortal.IsAuthenticated && !objPortal.User.NeedChangePassword;
+		bool bInside = objPortal.IsAuthenticated && !objPortal.User.NeedChangePassword && !objLogin.FindControl("objPasswordChange").Visible;
 		pnlLogin.Visible = !bInside;
 		pnlPortal.Visible = bInside;
 		if (bInside)
@@ -71,6 +71,7 @@
 <body>
 <form id="frmPortal" runat="server">
   <div class="Header" style="background-image: url(resource.aspx?src=header.gif&amp;color1=203060&amp;color2=6080C0)">GoldenPortal</div>
+  <% if (Request["exception_message"] != null) { %><div class="Message"><%= Server.HtmlEncode(Request["exception_message"]) %></div><% } %>
   <asp:Panel id="pnlLogin" runat="server" CssClass="Login">
     <gp:LoginTemplateControl id="objLogin" runat="server" UserControlURL="~/portal/Login.ascx" />
   </asp:Panel>

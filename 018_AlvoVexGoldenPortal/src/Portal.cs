@@ -259,9 +259,9 @@ namespace AlvoVex.GoldenPortal {
 		public void Update () {
 			if (this.IsAuthenticated || (this.m_bAllowAnonymousUser && (this.m_objUser==null))) {
 				// Atualiza as regiões associadas com as aplicações vinculadas para o usuário.
-				if (this.m_objUser != null) {
-					foreach(UserRegion region in this.m_objUser.Regions) {
-						UserApplication app = this.m_objUser.Applications.GetApplication(region.Application);
+				if (this.User != null) {
+					foreach(UserRegion region in this.User.Regions) {
+						UserApplication app = this.User.Applications.GetApplication(region.Application);
 						GenericRegion objRegion = (GenericRegion) this.m_objRegions[region.RegionName];
 						if (objRegion != null) {
 							objRegion.ControlURL = app.URL;

@@ -4,7 +4,9 @@
 <head><title>GoldenTasks</title></head>
 <body>
 <form id="frmLogin" runat="server">
-  <gp:LoginControl id="lgcLogin" runat="server" OkButtonImageUrl="../images/ok.gif" />
+  <gp:LoginControl id="lgcLogin" runat="server" OkButtonImageUrl="../images/ok.gif"
+    CurrentPasswordText="Senha atual" NewPasswordText="Nova senha" ConfirmNewPasswordText="Confirmação"
+    PasswordChangeOkButtonImageUrl="../images/ok.gif" CancelButtonImageUrl="../images/cancel.gif" />
 </form>
 </body>
 </html>

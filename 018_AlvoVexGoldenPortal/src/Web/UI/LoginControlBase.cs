@@ -206,8 +206,22 @@ namespace AlvoVex.GoldenPortal.Web.UI
 		{
 			this.ValidateChildControls();
 
-			//Switch to the password change
-			this.SwitchToPasswordChange();
+			try
+			{
+				//Logs in first, so the change form changes this user's password.
+				this.Portal.Login(this.txtLogin.Text, this.txtPassword.Text, Util.Util.GetClientIPAddress(this.Page.Request));
+
+				//Switch to the password change
+				this.SwitchToPasswordChange();
+			}
+			catch (Exception ex)
+			{
+				if(!(ex is System.Threading.ThreadAbortException))
+				{
+					this.lblMessage.Text = ex.Message;
+					Page.Trace.Write("LoginControlBase", ex.StackTrace);
+				}
+			}
 		}
 		
 		/// <summary>
