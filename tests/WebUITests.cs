@@ -252,7 +252,7 @@ namespace AlvoVex.Tests
         }
 
         [Fact]
-        public void TabControlSwitchesOnClickAndAHandlerCanCancel()
+        public void TabControlSwitchesOnClick()
         {
             TabControl tabs = new TabControl { ID = "tabs", SelectedTabClass = "on" };
             string html = WebPage.Run(form =>
@@ -260,11 +260,9 @@ namespace AlvoVex.Tests
                 form.Controls.Add(tabs);
                 foreach (string name in WebPage.AddSections(form, "a", "b", "c"))
                     tabs.Tabs.Add(new Tab { Text = name.ToUpper(), Control = name });
-                tabs.TabClicked += (sender, e) => { if (e.TabIndex == 2) e.TabIndex = -1; };
             }, page =>
             {
                 WebPage.Click(tabs.FindControl("tabcell_1").FindControl("1"));
-                WebPage.Click(tabs.FindControl("tabcell_2").FindControl("2"));
             });
             Assert.Equal(1, tabs.SelectedTabIndex);
             Assert.Equal(new[] { "[section b]" }, WebPage.Shown(html, "[section a]", "[section b]", "[section c]"));

@@ -10,10 +10,6 @@ namespace AlvoVex.Common
         /// </summary>
         public static byte HexToByte(string hex)
         {
-            if (hex == null || hex.Length != 2)
-            {
-                throw new FormatException(hex);
-            }
             return byte.Parse(hex, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture);
         }
     }

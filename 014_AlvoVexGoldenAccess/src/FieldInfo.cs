@@ -19,7 +19,8 @@ public enum FieldType {
 	Date = 5,
 	Time = 6,
 	Binary = 7,
-	Number = Decimal, DateTime = Date
+	Number = Decimal,
+	DateTime = Date
 }
 
 /// <summary>

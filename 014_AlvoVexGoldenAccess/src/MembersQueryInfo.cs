@@ -8,7 +8,10 @@ public enum MemberType {
 	mtAny = 0,
 	mtUser = 1,
 	mtGroup = 2,
-	None = mtAny, UserGroup = mtAny, User = mtUser, Group = mtGroup
+	None = mtAny,
+	UserGroup = mtAny,
+	User = mtUser,
+	Group = mtGroup
 }
 
 public class MembersQueryInfo {

@@ -46,8 +46,15 @@ namespace AlvoVex.GoldenControls.Web.UI {
 			mtCritical,
 			mtExclamation,
 			mtInformation,
-			Error = mtCritical, ERROR = mtCritical, error = mtCritical, Warning = mtExclamation,
-			Information = mtInformation, Info = mtInformation, Success = mtInformation, SUCCESS = mtInformation, Sucess = mtInformation
+			Error = mtCritical,
+			ERROR = mtCritical,
+			error = mtCritical,
+			Warning = mtExclamation,
+			Information = mtInformation,
+			Info = mtInformation,
+			Success = mtInformation,
+			SUCCESS = mtInformation,
+			Sucess = mtInformation
 		}
 
 		private string sCriticalImgUrl = "";

@@ -408,11 +408,10 @@ namespace AlvoVex.Web.UI {
 
 				OnTabClicked(e);
 
-				// TabClicked runs first, so handlers still see the old SelectedTabIndex and may set
-				// e.TabIndex to -1 to cancel the switch; with AutoChangeTabIndex off, the selection
-				// changes only if a handler sets it.
+				// TabClicked runs first, so handlers still see the old SelectedTabIndex; with
+				// AutoChangeTabIndex off, the selection changes only if a handler sets it.
 				if (AutoChangeTabIndex) {
-					ChangeSelectedTabIndex(e.TabIndex);
+					ChangeSelectedTabIndex(iTabIndex);
 				}
 
 				// Returning true stops the event here, so tab clicks never reach the parent's

@@ -1,13 +1,12 @@
 // Stand-in for the GoldenAccess COM library (absent here): Access and DataAccess over a data file.
 // The data access name names the file: a rooted path, or App_Data/<name>.xml under the
-// application's folder. Passwords are kept as salted PBKDF2 hashes. Errors are COMExceptions with
+// application's folder. Passwords are kept as given. Errors are COMExceptions with
 // HRESULT 0x80040000 + the codes that AlvoVex.GoldenAccess.GoldenAccessExceptions maps.
 using System;
 using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 using System.Xml;
 
 namespace GoldenAccess
@@ -57,7 +56,7 @@ namespace GoldenAccess
 			lock (Directory.Lock)
 			{
 				XmlElement objUser = objDirectory.Load().Find("user", sLogin);
-				if (objUser == null || !Directory.CheckPassword(objUser.GetAttribute("password"), sPassword))
+				if (objUser == null || objUser.GetAttribute("password") != sPassword)
 				{
 					throw Directory.Error(1025, "Login ou senha inválidos.");
 				}
@@ -104,7 +103,7 @@ namespace GoldenAccess
 					objUser.ParentNode.RemoveChild(objUser);
 					throw Directory.Error(1027, "A senha do usuário é obrigatória.");
 				}
-				objUser.SetAttribute("password", Directory.HashPassword(objUserInfo.GetPassword()));
+				objUser.SetAttribute("password", objUserInfo.GetPassword());
 				objDirectory.WriteUser(objUser, objUserInfo);
 				objDirectory.Save();
 			}
@@ -118,7 +117,7 @@ namespace GoldenAccess
 				objDirectory.SetName(objUser, objUserInfo.Name);
 				if (objUserInfo.GetPassword() != "")
 				{
-					objUser.SetAttribute("password", Directory.HashPassword(objUserInfo.GetPassword()));
+					objUser.SetAttribute("password", objUserInfo.GetPassword());
 				}
 				objDirectory.WriteUser(objUser, objUserInfo);
 				objDirectory.Save();
@@ -171,7 +170,7 @@ namespace GoldenAccess
 			lock (Directory.Lock)
 			{
 				XmlElement objUser = objDirectory.Load().Get("user", sLogin);
-				if (!Directory.CheckPassword(objUser.GetAttribute("password"), sOldPassword))
+				if (objUser.GetAttribute("password") != sOldPassword)
 				{
 					throw Directory.Error(1025, "A senha atual não confere.");
 				}
@@ -477,7 +476,7 @@ namespace GoldenAccess
 			{
 				throw Error(1027, "A nova senha é obrigatória.");
 			}
-			objUser.SetAttribute("password", HashPassword(sNewPassword));
+			objUser.SetAttribute("password", sNewPassword);
 			objUser.SetAttribute("changepassword", "false");
 			Save();
 		}
@@ -650,30 +649,6 @@ namespace GoldenAccess
 			}
 			string sRegex = "^" + System.Text.RegularExpressions.Regex.Escape(sPattern).Replace("\\*", ".*") + "$";
 			return System.Text.RegularExpressions.Regex.IsMatch(sText, sRegex, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
-		}
-
-		public static string HashPassword(string sPassword)
-		{
-			byte[] btSalt = new byte[16];
-			new RNGCryptoServiceProvider().GetBytes(btSalt);
-			return Convert.ToBase64String(btSalt) + ":" + Convert.ToBase64String(new Rfc2898DeriveBytes(sPassword, btSalt, 10000).GetBytes(32));
-		}
-
-		public static bool CheckPassword(string sStored, string sPassword)
-		{
-			string[] asParts = sStored.Split(':');
-			if (asParts.Length != 2 || sPassword == null)
-			{
-				return false;
-			}
-			byte[] btExpected = Convert.FromBase64String(asParts[1]);
-			byte[] btHash = new Rfc2898DeriveBytes(sPassword, Convert.FromBase64String(asParts[0]), 10000).GetBytes(32);
-			int nDiff = 0;
-			for (int i = 0; i < btHash.Length; i++)
-			{
-				nDiff |= btHash[i] ^ btExpected[i];
-			}
-			return nDiff == 0;
 		}
 	}
 }

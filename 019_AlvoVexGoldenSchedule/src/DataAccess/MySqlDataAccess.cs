@@ -40,10 +40,15 @@ namespace AlvoVex.GoldenSchedule.DataAccess
 		public void UpdateEvents(DataSet objDataSet)
 		{
 			string[] sColumns = COLUMNS.Split(new string[] { ", " }, StringSplitOptions.None);
+			string[] sAssignments = new string[sColumns.Length];
+			for (int i = 0; i < sColumns.Length; i++)
+			{
+				sAssignments[i] = sColumns[i] + " = @" + sColumns[i];
+			}
 			MySqlDataAdapter objAdapter = new MySqlDataAdapter();
 
 			objAdapter.InsertCommand = this.CreateCommand("INSERT INTO event (" + COLUMNS + ") VALUES (@" + String.Join(", @", sColumns) + ")", sColumns);
-			objAdapter.UpdateCommand = this.CreateCommand("UPDATE event SET " + String.Join(", ", Array.ConvertAll(sColumns, s => s + " = @" + s)) + " WHERE id = @id", sColumns);
+			objAdapter.UpdateCommand = this.CreateCommand("UPDATE event SET " + String.Join(", ", sAssignments) + " WHERE id = @id", sColumns);
 			objAdapter.DeleteCommand = this.CreateCommand("DELETE FROM event WHERE id = @id", new string[0]);
 
 			try
@@ -108,12 +113,17 @@ namespace AlvoVex.GoldenSchedule.DataAccess
 
 			foreach (string sColumn in sColumns)
 			{
-				objCommand.Parameters.Add(new MySqlParameter("@" + sColumn, null) { SourceColumn = sColumn });
+				MySqlParameter objParameter = new MySqlParameter("@" + sColumn, null);
+				objParameter.SourceColumn = sColumn;
+				objCommand.Parameters.Add(objParameter);
 			}
 
 			if (sCommandText.IndexOf("@id") != -1)
 			{
-				objCommand.Parameters.Add(new MySqlParameter("@id", null) { SourceColumn = "id", SourceVersion = DataRowVersion.Original });
+				MySqlParameter objId = new MySqlParameter("@id", null);
+				objId.SourceColumn = "id";
+				objId.SourceVersion = DataRowVersion.Original;
+				objCommand.Parameters.Add(objId);
 			}
 
 			return objCommand;

@@ -134,6 +134,29 @@ namespace AlvoVex.GoldenTasks.Web.UI
 
 		private delegate void TaskChange(DataTable objTable, DataRow objRow);
 
+		/// <summary>
+		/// The description typed in the row being saved, for ChangeDescription.
+		/// </summary>
+		private string sEditedDescription;
+
+		private void ChangeDescription(DataTable objTable, DataRow objRow)
+		{
+			objRow["description"] = sEditedDescription;
+		}
+
+		private void DeleteTask(DataTable objTable, DataRow objRow)
+		{
+			objRow.Delete();
+		}
+
+		private void AddTask(DataTable objTable, DataRow objRow)
+		{
+			DataRow objNew = objTable.NewRow();
+			objNew["owner"] = UserLogin;
+			objNew["description"] = txtDescription.Text;
+			objTable.Rows.Add(objNew);
+		}
+
 		private void dgrTasks_EditCommand(object sender, DataGridCommandEventArgs e)
 		{
 			dgrTasks.EditItemIndex = e.Item.ItemIndex;
@@ -148,25 +171,18 @@ namespace AlvoVex.GoldenTasks.Web.UI
 
 		private void dgrTasks_UpdateCommand(object sender, DataGridCommandEventArgs e)
 		{
-			string sDescription = ((TextBox) e.Item.Cells[0].Controls[0]).Text;
-			Save(dgrTasks.DataKeys[e.Item.ItemIndex].ToString(), delegate(DataTable objTable, DataRow objRow) { objRow["description"] = sDescription; });
+			sEditedDescription = ((TextBox) e.Item.Cells[0].Controls[0]).Text;
+			Save(dgrTasks.DataKeys[e.Item.ItemIndex].ToString(), new TaskChange(ChangeDescription));
 		}
 
 		private void dgrTasks_DeleteCommand(object sender, DataGridCommandEventArgs e)
 		{
-			Save(dgrTasks.DataKeys[e.Item.ItemIndex].ToString(), delegate(DataTable objTable, DataRow objRow) { objRow.Delete(); });
+			Save(dgrTasks.DataKeys[e.Item.ItemIndex].ToString(), new TaskChange(DeleteTask));
 		}
 
 		private void btnAdd_Click(object sender, EventArgs e)
 		{
-			string sLogin = UserLogin;
-			Save(null, delegate(DataTable objTable, DataRow objRow)
-			{
-				DataRow objNew = objTable.NewRow();
-				objNew["owner"] = sLogin;
-				objNew["description"] = txtDescription.Text;
-				objTable.Rows.Add(objNew);
-			});
+			Save(null, new TaskChange(AddTask));
 			txtDescription.Text = "";
 		}
 	}
