@@ -71,7 +71,8 @@
 <body>
 <form id="frmPortal" runat="server">
   <div class="Header" style="background-image: url(resource.aspx?src=header.gif&amp;color1=203060&amp;color2=6080C0)">GoldenPortal</div>
-  <% if (Request["exception_message"] != null) { %><div class="Message"><%= Server.HtmlEncode(Request["exception_message"]) %></div><% } %>
+  <% string sException = HttpUtility.ParseQueryString(Request.Url.Query, System.Text.Encoding.GetEncoding("iso-8859-1"))["exception_message"]; // 007 and 009 encode it in ISO-8859-1 %>
+  <% if (sException != null) { %><div class="Message"><%= Server.HtmlEncode(sException) %></div><% } %>
   <asp:Panel id="pnlLogin" runat="server" CssClass="Login">
     <gp:LoginTemplateControl id="objLogin" runat="server" UserControlURL="~/portal/Login.ascx" />
   </asp:Panel>
