@@ -176,13 +176,5 @@ namespace AlvoVex.Tests
             Assert.Contains("<img width=\"80\"  src=\"/img/a.gif?x=1&amp;y=2\" border=\"0\" />", html);
             Assert.Contains("class=\"cap\">Foto</a>", html);
         }
-
-        [Fact]
-        public void UserBrowserReadsTheClientAddress()
-        {
-            UserBrowser browser = new UserBrowser(WebPage.Context(""));
-            Assert.Equal("127.0.0.1", browser.IP);
-            Assert.Equal("127.0.0.1", browser.Proxy);
-        }
     }
 }

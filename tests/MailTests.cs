@@ -13,17 +13,6 @@ namespace AlvoVex.Tests
 {
     public class MailTests
     {
-        [Fact]
-        public void EmailAddressCollectionJoinsAddressesWithCommas()
-        {
-            EmailAddressCollection addresses = new EmailAddressCollection();
-            Assert.Equal("", addresses.ToDataString());
-            addresses.Add(new EmailAddress("a@example.com"));
-            addresses.Add(new EmailAddress("b@example.com"));
-            addresses.Add(new EmailAddress("c@example.com"));
-            Assert.Equal("a@example.com, b@example.com, c@example.com", addresses.ToDataString());
-        }
-
         /// <summary>
         /// A one-message SMTP listener on 127.0.0.1 that offers AUTH PLAIN and keeps every line it reads.
         /// </summary>

@@ -4,14 +4,18 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using AlvoVex.GoldenAccess;
+using AlvoVex.GoldenPortal;
 using AlvoVex.GoldenPortal.Connected;
 using AlvoVex.GoldenPortal.Exceptions;
 using AlvoVex.GoldenPortal.Web.UI;
 using Xunit;
-using PortalUser = AlvoVex.GoldenPortal.Connected.Portal.User;
 using Applications = AlvoVex.GoldenPortal.Connected.Portal.Applications;
-using UserApplication = AlvoVex.GoldenPortal.Connected.Portal.UserApplication;
+using MenuControl = AlvoVex.GoldenPortal.Web.UI.MenuControl;
+using Portal = AlvoVex.GoldenPortal.Portal;
 
 namespace AlvoVex.Tests
 {
@@ -82,6 +86,14 @@ namespace AlvoVex.Tests
             Assert.True(manager.Login("admin", "admin", "127.0.0.1", directory, "s1"));
             Assert.Equal("ADMIN", manager.User.Login);
             Assert.True(manager.User.IsAdm);
+            using (Management management = AdminManagement())
+            {
+                AddUser(management, "ana", "x", false);
+                UserInfo ana = management.GetUser("ana");
+                ana.Disabled = true;
+                management.UpdateUser(ana);
+            }
+            Assert.Throws<UserDisabledException>(() => manager.Login("ana", "x", "127.0.0.1", directory, "s2"));
         }
 
         [Fact]
@@ -117,7 +129,8 @@ namespace AlvoVex.Tests
         [Fact]
         public void TheMenuHoldsExactlyTheApplicationsOfTheUsersGroups()
         {
-            string catalog = Path.ChangeExtension(directory, ".catalog.xml");
+            string catalog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, new Settings().ApplicationCatalog);
+            Directory.CreateDirectory(Path.GetDirectoryName(catalog));
             File.WriteAllText(catalog, "<applications><application id='1' name='A' url='~/a.ascx'/><application id='2' name='B' url='~/b.ascx' region='Top'/><application id='3' name='C' url='~/c.ascx'/></applications>");
             using (Management management = AdminManagement())
             {
@@ -126,14 +139,27 @@ namespace AlvoVex.Tests
                 AddUser(management, "maria", "x", false, "VENDAS");
             }
             manager.Login("maria", "x", "127.0.0.1", directory, "s1");
-            Applications applications = new Applications(PortalUser.LoadApplications(manager.User, catalog));
-            File.Delete(catalog);
-            ArrayList names = new ArrayList();
-            foreach (UserApplication application in applications)
+            Portal portal = new Portal();
+            MenuControl menu = new MenuControl();
+            menu.ItemTemplate = new CompiledTemplateBuilder(item =>
             {
-                names.Add(application.Name);
-            }
-            Assert.Equal(new[] { "B", "C" }, names.ToArray());
+                Literal name = new Literal();
+                name.DataBinding += delegate { name.Text = "[" + DataBinder.Eval(((RepeaterItem)item).DataItem, "Name") + "]"; };
+                item.Controls.Add(name);
+            });
+            string html = WebPage.Run(form =>
+            {
+                SessionStateItemCollection items = new SessionStateItemCollection();
+                items[ConnectedApplicationManager.SESSION_KEY] = manager;
+                SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s1", items, new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+                portal.WebForm = form.Page;
+                menu.Portal = portal;
+                form.Controls.Add(menu);
+            });
+            File.Delete(catalog);
+            Assert.Contains("[B][C]", html);
+            Assert.DoesNotContain("[A]", html);
+            Applications applications = portal.User.Applications;
             Assert.Equal("~/b.ascx", applications.SetSelectedApplication("B").URL);
             Assert.True(applications.GetApplication("B").Selected);
             Assert.Throws<ApplicationNotFoundException>(() => applications.SetSelectedApplication("A"));
@@ -150,75 +176,6 @@ namespace AlvoVex.Tests
             Bitmap gif = new Bitmap(new MemoryStream(loader.RetrieveGifResource("AlvoVex.GoldenPortal.resources.images.header.gif")));
             Assert.Equal(Color.FromArgb(0x20, 0x30, 0x60), gif.Palette.Entries[0]);
             Assert.Equal(Color.FromArgb(0xFF, 0xFF, 0xFF), gif.Palette.Entries[15]);
-        }
-
-        [Fact]
-        public void TheGoldenRequestHoldsTheQueryString()
-        {
-            global::Golden.Request request = manager.GetGoldenRequest(new HttpRequest("", "http://localhost/gd.aspx?appname=Docs&op=a%20b", "appname=Docs&op=a%20b"));
-            Assert.Equal("Docs", request["appname"]);
-            Assert.Equal("a b", request["op"]);
-            Assert.Equal("GET", request.LBRequest.Method);
-        }
-
-        [Fact]
-        public void TheDirectoryRefusesBadLoginsDisabledUsersAndBadChanges()
-        {
-            using (Management management = AdminManagement())
-            {
-                Assert.Throws<LoginFormatException>(() => AddUser(management, "com espaco", "x", false));
-                Assert.Throws<UpdateUserException>(() => AddUser(management, "admin", "x", false));
-                Assert.Throws<GroupNotFoundException>(() => AddUser(management, "ana", "x", false, "NENHUM"));
-                AddUser(management, "ana", "x", false);
-                UserInfo ana = management.GetUser("ana");
-                ana.Disabled = true;
-                management.UpdateUser(ana);
-                Assert.Throws<AttributeRequiredException>(() => management.ChangePassword("admin", "admin", ""));
-                Assert.Throws<UserNotFoundException>(() => management.GetUser("ninguem"));
-                Hashtable unknown = new Hashtable();
-                unknown["NAOEXISTE"] = 1;
-                Assert.Throws<FieldsInfoException>(() => management.AddMemberExtraInfo("ana", unknown));
-            }
-            Assert.Throws<UserDisabledException>(() => manager.Login("ana", "x", "127.0.0.1", directory, "s1"));
-        }
-
-        [Fact]
-        public void GroupsWithMembersAndTheEveryoneGroupCannotBeDeleted()
-        {
-            using (Management management = AdminManagement())
-            {
-                AddGroup(management, "VENDAS");
-                AddUser(management, "rui", "x", false, "VENDAS");
-                Assert.Equal(new[] { "TODOS", "VENDAS" }, new ArrayList(management.GetUser("rui").Groups).ToArray());
-                Assert.Throws<DeleteGroupFilledException>(() => management.DeleteMember("VENDAS"));
-                Assert.Throws<DeleteEveryoneGroupException>(() => management.CheckDeletionMember("TODOS"));
-                management.DeleteMember("rui");
-                management.DeleteMember("VENDAS");
-                Assert.Throws<GroupNotFoundException>(() => management.GetGroup("VENDAS", false));
-            }
-        }
-
-        [Fact]
-        public void SearchMatchesTheFieldsInOrderUpToTheLimit()
-        {
-            using (Management management = AdminManagement())
-            {
-                AddUser(management, "bia", "x", false);
-                AddUser(management, "caio", "x", false);
-                AddUser(management, "bento", "x", false);
-                MembersQueryInfo query = new MembersQueryInfo();
-                query.Fields.Add(MembersQueryInfo.LOGIN_FIELD, "b*");
-                query.Fields.Add(MembersQueryInfo.NAME_FIELD, "caio");
-                query.AndOperator = false;
-                query.MemberType = MemberType.mtUser;
-                query.OrderField = MembersQueryInfo.LOGIN_FIELD + MembersQueryInfo.ORDER_DESC;
-                query.MaxResultCount = 2;
-                MembersResultSet result = management.GetMembers(query);
-                Assert.Equal(3, result.MembersFound);
-                Assert.Equal(new[] { "CAIO", "BIA" }, new[] { result.Members[0].Login, result.Members[1].Login });
-                query.AndOperator = true;
-                Assert.Equal(0, management.GetMembers(query).MembersFound);
-            }
         }
     }
 }

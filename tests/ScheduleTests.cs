@@ -82,14 +82,16 @@ namespace AlvoVex.Tests
 			Add(objApplication, "daily", PeriodicityType.Daily, 10, "", "", "", 0);
 			Add(objApplication, "weekly", PeriodicityType.Weekly, 2, "", "", "monday,friday", 0);
 			Add(objApplication, "monthly", PeriodicityType.Monthly, 1, "", "", "", 15);
+			Add(objApplication, "monthly31", PeriodicityType.Monthly, 1, "", "", "", 31);
 			Add(objApplication, "monthlylast", PeriodicityType.Monthly, 2, "", "last", "wednesday", 0);
 			Add(objApplication, "annual", PeriodicityType.Annual, 1, "march", "first", "monday", 0);
 
 			Assert.Equal(new[] {
 				"annual 03-01 09:30-11:00", "daily 03-05 09:30-11:00", "daily 03-15 09:30-11:00", "daily 03-25 09:30-11:00",
-				"monthly 03-15 09:30-11:00", "monthlylast 03-31 09:30-11:00", "once 03-09 14:00-15:00", "weekly 03-01 09:30-11:00",
+				"monthly 03-15 09:30-11:00", "monthly31 03-31 09:30-11:00", "monthlylast 03-31 09:30-11:00", "once 03-09 14:00-15:00", "weekly 03-01 09:30-11:00",
 				"weekly 03-05 09:30-11:00", "weekly 03-15 09:30-11:00", "weekly 03-19 09:30-11:00", "weekly 03-29 09:30-11:00" },
 				Occurrences(objApplication, new DateTime(2027, 3, 1), new DateTime(2027, 3, 31)));
+			Assert.Equal(new[] { "monthly31 05-31 09:30-11:00" }, Occurrences(objApplication, new DateTime(2027, 4, 1), new DateTime(2027, 5, 31)).Where(s => s.StartsWith("monthly31")));
 		}
 
 		[Theory]

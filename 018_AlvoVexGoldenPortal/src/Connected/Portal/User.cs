@@ -6,8 +6,7 @@ using AlvoVex.GoldenPortal.Applications;
 namespace AlvoVex.GoldenPortal.Connected.Portal
 {
 	/// <summary>
-	/// The user logged in the portal's session, with the applications that the user's groups are
-	/// given (GroupInfo.ApplicationsIds) as the application catalog lists them.
+	/// O usuário logado na sessão do portal, com as aplicações dadas aos seus grupos.
 	/// </summary>
 	public class User
 	{
