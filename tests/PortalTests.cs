@@ -3,8 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Web;
-using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using AlvoVex.GoldenAccess;
@@ -149,9 +147,7 @@ namespace AlvoVex.Tests
             });
             string html = WebPage.Run(form =>
             {
-                SessionStateItemCollection items = new SessionStateItemCollection();
-                items[ConnectedApplicationManager.SESSION_KEY] = manager;
-                SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s1", items, new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+                WebPage.Session(manager);
                 portal.WebForm = form.Page;
                 menu.Portal = portal;
                 form.Controls.Add(menu);

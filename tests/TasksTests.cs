@@ -4,8 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Web;
-using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -51,14 +49,6 @@ namespace AlvoVex.Tests
             Directory.Delete(data, true);
         }
 
-        /// <summary>Gives the request a session holding the portal's manager.</summary>
-        void Session()
-        {
-            SessionStateItemCollection items = new SessionStateItemCollection();
-            items["PORTAL"] = manager;
-            SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s1", items, new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-        }
-
         static string[] Saved(string login)
         {
             using (IDataAccess access = DataAccessFactory.CreateDataAccess())
@@ -75,7 +65,7 @@ namespace AlvoVex.Tests
         public void ShowsOnlyTheUsersTasksAndSavesAddedChangedAndRemovedOnes()
         {
             TasksWebControl tasks = new TasksWebControl();
-            string html = WebPage.Run(form => { Session(); form.Controls.Add(tasks); }, page =>
+            string html = WebPage.Run(form => { WebPage.Session(manager); form.Controls.Add(tasks); }, page =>
             {
                 ((TextBox)tasks.FindControl("txtDescription")).Text = "Comprar papel";
                 WebPage.Click(tasks.FindControl("btnAdd"));
@@ -98,7 +88,7 @@ namespace AlvoVex.Tests
         {
             readonly string password;
             readonly short button;
-            public Login(TasksTests test, string password, short button = 3) { this.password = password; this.button = button; EnableEventValidation = false; lgcLogin = new LoginControl(); Init += delegate { test.Session(); }; }
+            public Login(TasksTests test, string password, short button = 3) { this.password = password; this.button = button; EnableEventValidation = false; lgcLogin = new LoginControl(); Init += delegate { WebPage.Session(test.manager); }; }
             protected override void OnInit(EventArgs e) { HtmlForm form = new HtmlForm(); Controls.Add(form); form.Controls.Add(lgcLogin); base.OnInit(e); }
             protected override void OnLoadComplete(EventArgs e)
             {
@@ -144,7 +134,7 @@ namespace AlvoVex.Tests
 
         class Index : IndexPage
         {
-            public Index(TasksTests test) { lbtLogout = new LinkButton(); Init += delegate { test.Session(); }; }
+            public Index(TasksTests test) { lbtLogout = new LinkButton(); Init += delegate { WebPage.Session(test.manager); }; }
             protected override void OnLoad(EventArgs e) { base.OnLoad(e); WebPage.Click(lbtLogout); }
         }
 

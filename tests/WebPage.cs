@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Web;
 using System.Web.Hosting;
+using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -39,6 +40,14 @@ namespace AlvoVex.Tests
             }
             HttpContext.Current = new HttpContext(new PageRequest(query, output ?? new StringWriter()));
             return HttpContext.Current;
+        }
+
+        /// <summary>Gives the current request a session holding the portal's manager.</summary>
+        public static void Session(object portal)
+        {
+            SessionStateItemCollection items = new SessionStateItemCollection();
+            items["PORTAL"] = portal;
+            SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s1", items, new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
         }
 
         public static string Run(Action<Control> build, Action<WebPage> onLoad = null, string query = "")
