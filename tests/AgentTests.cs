@@ -84,7 +84,11 @@ namespace AlvoVex.Tests
             listener.Start();
             try
             {
+                // The interval is read on a host whose locale writes decimals with a comma.
+                System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
                 GTThread agent = GTThread.getInstance();
+                Thread.CurrentThread.CurrentCulture = culture;
                 Assert.Equal(180000, GTThread.SLEEP);
                 // The first scan waits half of SLEEP; the scan that follows reads the last 2.5 minutes.
                 GTThread.SLEEP = 2000;

@@ -47,6 +47,7 @@ namespace GoldenTrackAgent
 			this.objReader = new GTReader(m_sGoldenTrackPath);
 			this.objListBases = new ArrayList();
 			this.objThread = new Thread(new ThreadStart(this.Run));			
+			this.objThread.IsBackground = true;
 		}
 
 		public static GTThread getInstance()
@@ -60,7 +61,7 @@ namespace GoldenTrackAgent
 
 		public void Start()
 		{
-			if(this.objThread.ThreadState == ThreadState.Unstarted)
+			if((this.objThread.ThreadState & ThreadState.Unstarted) != 0)
 			{
 				write("Start");
 				this.objThread.Start();		
@@ -69,9 +70,11 @@ namespace GoldenTrackAgent
 
 		public void Stop()
 		{			
-			if(this.objThread.ThreadState == ThreadState.WaitSleepJoin)
+			if((this.objThread.ThreadState & (ThreadState.Unstarted | ThreadState.Stopped)) == 0)
 			{										
-				this.objThread.Suspend();							
+				if((this.objThread.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
+					this.objThread.Resume();
+				this.objThread.Abort();							
 				write("Stop");
 			}
 		}
@@ -128,6 +131,9 @@ namespace GoldenTrackAgent
 				{
 					timeToSleep = DateTime.Now.AddMilliseconds(1) - DateTime.Now;					
 					write("Aviso: Processamento está demorando. Aumente o Tempo de Parada. Message: (" + objEx.Message + ")");
+				}
+				catch(System.Threading.ThreadAbortException)
+				{
 				}
 				catch(System.Exception e)
 				{
@@ -245,7 +251,7 @@ namespace GoldenTrackAgent
 							{
 							// sleeptime is given in hours. For example, 0.5 gives 1800000 ms. The
 							// first Applications element that has the attribute wins.
-							return (int)(3600000 * double.Parse(x.GetAttributeNode("sleeptime").Value));								
+							return (int)(3600000 * double.Parse(x.GetAttributeNode("sleeptime").Value, System.Globalization.CultureInfo.InvariantCulture));								
 							}
 							catch(System.Exception objEx)
 							{
