@@ -43,7 +43,7 @@ namespace GoldenTrackAgent
 						objTransacted.Install(savedState);
 						// If this key is absent, OpenSubKey returns null and SetValue throws,
 						// which lands in the catch and rolls the install back.
-						Microsoft.Win32.RegistryKey objKeyChave = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System\\ControlSet001\\Services\\GoldenTrackAgent", true);
+						Microsoft.Win32.RegistryKey objKeyChave = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System\\CurrentControlSet\\Services\\GoldenTrackAgent", true);
 						objKeyChave.SetValue("Description", "Notifica usuários do GoldenTrack sobre processos parados por muito tempo");
 					}
 					catch (Exception)
