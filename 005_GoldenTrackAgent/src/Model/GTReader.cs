@@ -80,6 +80,8 @@ namespace GoldenTrackAgent.Model
 						// Fill is expected to name its table after it.
 						foreach(DataRow objRow in objData.Tables[m_objBase.Name].Rows)
 						{				
+							try
+							{
 							m_objProcess = new GTProcess(
 								long.Parse(objRow["GT_key"].ToString()),
 								objRow["GT_processid"].ToString(),
@@ -93,6 +95,11 @@ namespace GoldenTrackAgent.Model
 							this.SetUsers(m_objProcess, objRow["GT_owners"].ToString());						
 
 							m_objBase.Processes.add(m_objProcess);										
+							}
+							catch(System.Exception objRowEx)
+							{
+								this.write("Erro lendo processo da base (" + m_objBase.Name + ").  Message:" + objRowEx.Message + " - " + objRowEx.InnerException);
+							}
 						}
 					}
 					catch(AlvoVex.Data.LB.Exceptions.LBException objEx)
