@@ -111,7 +111,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 
 					Label objDescription = e.Item.FindControl("lblDescription") as Label;
 					if (objDescription != null) {
-						objDescription.Text = ((Context)e.Item.DataItem).Description;
+						objDescription.Text = HttpUtility.HtmlEncode(((Context)e.Item.DataItem).Description);
 					}
 					
 				} else if (e.Item.ItemType == ListItemType.EditItem) {		
