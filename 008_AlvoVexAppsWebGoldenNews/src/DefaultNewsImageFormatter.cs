@@ -23,7 +23,7 @@ namespace AlvoVex.Apps.Web.GoldenNews {
 
 			public override string GetFormatedUrl(string imageKey)
             {
-                return imageDownloadUrl;
+                return imageDownloadUrl + "?imagekey=" + imageKey;
 			}
 
             protected override void SetSourceAndLink(string sImageKey, long iNewsId, AlvoVex.GoldenControls.Web.UI.Image objImageControl)
