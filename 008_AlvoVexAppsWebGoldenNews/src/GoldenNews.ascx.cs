@@ -82,7 +82,8 @@ namespace AlvoVex.Apps.Web.GoldenNews
 				HandleException(q, "Ocorreu um erro ao inicializar o UserControl principal.");
 			}
 			
-			util = new WebUtil(this, objNewsApp.Name, Context);
+			if (objNewsApp != null)
+				util = new WebUtil(this, objNewsApp.Name, Context);
 
 			lnkHelp.Attributes["onClick"] = "window.open('" + ResolveUrl("help/default.htm") + "','','width=700,height=500,resizable=no,toolbar=no,location=no,directories=no,status=no,menubar=no,copyhistory=no');return false";    
 		}
