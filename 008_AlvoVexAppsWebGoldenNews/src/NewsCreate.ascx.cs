@@ -89,6 +89,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 			txtAuthor.Text = "";
 			txtSource.Text = "";
 			txtText.Text = "";
+			txtSummary.Text = "";
 
 			//---	Datas
 			cldDate.Date = DateTime.Today;
