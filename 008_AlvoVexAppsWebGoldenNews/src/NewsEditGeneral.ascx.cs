@@ -120,7 +120,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 				script.Append("'");
 				script.Append(ResolveUrl("Image.ashx"));
 				script.Append("?imagekey=");
-				script.Append(img.Key);
+				script.Append(HttpUtility.UrlEncode(img.Key).Replace("'", "%27"));
 				script.Append("&newsid=");
 				script.Append(news.Id);
 				script.Append("',");
