@@ -218,7 +218,7 @@ namespace AlvoVex.Data.LightBaseProvider.Compiler
 		public string ToXml()
 		{
 			// Monta a string:
-			string sXml = "<attribute><name>" + this.Name + "</name><description>" + this.Description + "</description>";
+			string sXml = "<attribute><name>" + System.Security.SecurityElement.Escape(this.Name) + "</name><description>" + System.Security.SecurityElement.Escape(this.Description) + "</description>";
 			
 			// Adiciona o datatype:
 			sXml += "<datatype>" + this.DataType + "</datatype>";
