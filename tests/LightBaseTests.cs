@@ -204,6 +204,8 @@ namespace AlvoVex.Tests
             command.Parameters.Add("min", 30);
             ((LightBaseParameter)command.Parameters["active"]).Value = true;
             Assert.Equal(2, command.ExecuteNonQuery());
+            ((LightBaseParameter)command.Parameters["min"]).Value = 40;
+            Assert.Equal(1, command.ExecuteNonQuery());
 
             LightBaseDataAdapter adapter = new LightBaseDataAdapter("select name from People where OID = @id", connection);
             adapter.SelectCommand.Parameters.Add("@id", 3);

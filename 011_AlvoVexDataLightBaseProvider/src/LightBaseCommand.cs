@@ -322,8 +322,8 @@ namespace AlvoVex.Data.LightBaseProvider
 
 		/// <summary>
 		/// Turns the compiled where list into LightBase search text, joined by single spaces.
-		/// Parameter operands starting with "@" are swapped for the parameter value in place, so
-		/// the compiled command keeps that value.
+		/// Parameter operands starting with "@" are swapped for the parameter value only while
+		/// their text is built, so the compiled command keeps the parameter name.
 		/// </summary>
 		private string WhereSentenceToLbwSentence(string sExtentAlias, ArrayList objWhereCommand)
 		{
@@ -338,6 +338,7 @@ namespace AlvoVex.Data.LightBaseProvider
 				{
 					ExprOperand eo = ((ExprOperand)obj);
 					// faz expansao do parametro
+					object oOriginalValue = eo.Value;
 					if( (eo.Value.GetType()==typeof(string)) && (((string)eo.Value).StartsWith("@")))
 					{
 						string s = (string)eo.Value;
@@ -346,7 +347,14 @@ namespace AlvoVex.Data.LightBaseProvider
 
 					// faz partes do processo de montagem da frase where.. e complexifica a solucao da frase como um todo
 					// substituindo o where da lbw
-					SQ = SQ +" " + eo.ToLbw();
+					try
+					{
+						SQ = SQ +" " + eo.ToLbw();
+					}
+					finally
+					{
+						eo.Value = oOriginalValue;
+					}
 
 					// descobre facilmente se a condicao é para usar o "!" da frase lbw
 					if(eo.Operator == "NAO ")
@@ -1055,6 +1063,9 @@ namespace AlvoVex.Data.LightBaseProvider
 					newGroupId = oldField.Group;
 			}
 			newGroupId ++;
+			int[] origFieldGroups = new int[objNewBaseStruct.Fields.Count + 1];
+			for (int iField = 1; iField <= objNewBaseStruct.Fields.Count; iField++)
+				origFieldGroups[iField] = objNewBaseStruct.Fields[iField].Group;
 			for (int i = 1; i <= objNewBaseStruct.Groups.Count; i++)
 			{
 				LBCOMLib.LBCOM_GroupStruct newGroup = objNewBaseStruct.Groups[i];
@@ -1070,7 +1081,7 @@ namespace AlvoVex.Data.LightBaseProvider
 						for (int iField = 1; iField <= objNewBaseStruct.Fields.Count; iField++)
 						{
 							LBCOMLib.LBCOM_FieldStruct fld = objNewBaseStruct.Fields[iField];
-							if (fld.Group == newGroup.Id)
+							if (origFieldGroups[iField] == newGroup.Id)
 								fld.Group = oldGroup.Id;
 						}
 						newGroup.Id = oldGroup.Id;
@@ -1080,6 +1091,12 @@ namespace AlvoVex.Data.LightBaseProvider
 				}
 				if (!exists)
 				{
+					for (int iField = 1; iField <= objNewBaseStruct.Fields.Count; iField++)
+					{
+						LBCOMLib.LBCOM_FieldStruct fld = objNewBaseStruct.Fields[iField];
+						if (origFieldGroups[iField] == newGroup.Id)
+							fld.Group = newGroupId;
+					}
 					newGroup.Id = newGroupId;
 					newGroupId ++;
 				}
