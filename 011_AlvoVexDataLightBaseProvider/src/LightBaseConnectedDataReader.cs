@@ -23,12 +23,13 @@ namespace AlvoVex.Data.LightBaseProvider
 			this.objConnection = connection;
 		}
 		/// <summary>
-		/// The finalizer calls Close, which closes the cursor and the owning connection, so an
-		/// undisposed reader can close its connection on a finalizer thread.
+		/// The finalizer calls Close only for a reader without a connection; a reader tied to a
+		/// connection leaves its cursor and session to that connection.
 		/// </summary>
 		~LightBaseConnectedDataReader()
 		{
-			Close();
+			if (objConnection == null)
+				Close();
 		}
 		internal override AttributeCollection Members
 		{
