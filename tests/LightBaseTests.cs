@@ -72,6 +72,11 @@ namespace AlvoVex.Tests
             LightBaseConnection bad = new LightBaseConnection("server=localhost;udb=Test;user=admin;password=wrong");
             Assert.Throws<LightBaseException>(() => bad.Open());
             Assert.Equal(ConnectionState.Closed, bad.State);
+
+            LightBaseConnection spaced = new LightBaseConnection("server=localhost;  udb=Test;  user=admin;password=secret");
+            spaced.Open();
+            Assert.Equal(ConnectionState.Open, spaced.State);
+            spaced.Close();
         }
 
         [Fact]

@@ -118,10 +118,8 @@ namespace AlvoVex.Data.LightBaseProvider
 						{
 							sPart = value.Substring(iPointer, value.IndexOf(";",iPointer) - iPointer).Trim();
 						}
-						// Moves past the trimmed piece plus one separator. For "user=a; udb=b" the
-						// second piece trims to "udb=b" but the pointer advances by only 6,
-						// leaving it short of the true end.
-						iPointer = iPointer + sPart.Length + 1;
+						// Moves past the untrimmed piece plus one separator.
+						iPointer = (value.IndexOf(";", iPointer) == -1) ? value.Length + 1 : value.IndexOf(";", iPointer) + 1;
 						if(sPart.Length > 0)
 						{
 							string sKey = sPart.Substring(0, sPart.IndexOf("=")).ToLower();
