@@ -307,8 +307,14 @@ namespace AlvoVex.Data.LightBaseProvider
 		
 		public override DataTable[] FillSchema(DataSet objDataSet)
 		{
-			DataTable[] objTables = new DataTable[objDataSet.Tables.Count];
-			objDataSet.Tables.CopyTo(objTables,0);
+			DataTable[] objTables = new DataTable[this.objDataSet.Tables.Count];
+			for (int i=0; i<objTables.Length; i++)
+			{
+				string sName = this.objDataSet.Tables[i].TableName;
+				if (!objDataSet.Tables.Contains(sName))
+					objDataSet.Tables.Add(this.objDataSet.Tables[i].Clone());
+				objTables[i] = objDataSet.Tables[sName];
+			}
 			return objTables;
 		}
 		
