@@ -153,6 +153,18 @@ namespace AlvoVex.Tests
             Assert.Equal(new object[] { "Ler o jornal" }, Column("select title from Tasks where tags = \"casa\"", "title"));
             Assert.Contains("Tasks", Column("select * from extents", "name"));
 
+            // A class three levels down inherits the attributes of all its ancestors.
+            Execute("class Owned { string(20) owner; }");
+            Execute("class Named extends Owned { string(100) title; }");
+            Execute("class Errand extends Named { string(20) place; }");
+            Execute("class Urgent extends Errand extent Urgents { string(20) until; }");
+            Execute("new Urgent { owner = \"Ana\", title = \"Pagar a luz\", place = \"banco\", until = \"hoje\" }");
+            Assert.Equal(new object[] { "Ana" }, Column("select owner from Urgents where place = \"banco\"", "owner"));
+            Execute("drop class Urgent");
+            Execute("drop class Errand");
+            Execute("drop class Named");
+            Execute("drop class Owned");
+
             Execute("drop class Task");
             Assert.DoesNotContain("Tasks", Column("select * from extents", "name"));
             Assert.Equal(new object[] { "Person" }, Column("select TypeName from Metadata", "TypeName"));

@@ -202,14 +202,14 @@ namespace AlvoVex.Data.LightBaseProvider
                     throw new LightBaseException("Class " + sParent + " not found.");
                 }
 
-                foreach (AttributeMetaData objAttribute in objParentResult.Attributes)
-                {
-                    objResult.Attributes.Add(objAttribute);
-                }
-
                 if (objParentResult.ParentClasses.Count > 0)
                 {
                     AddParentMembers(objParentResult, objConnection);
+                }
+
+                foreach (AttributeMetaData objAttribute in objParentResult.Attributes)
+                {
+                    objResult.Attributes.Add(objAttribute);
                 }
             }
         }
@@ -311,7 +311,12 @@ namespace AlvoVex.Data.LightBaseProvider
             }
 
             LightBaseCommand objCommand = new LightBaseCommand("update Metadata set ExtentDescription=@ExtentDescription, TypeDescription=@TypeDescription, OriginalCommand=@OriginalCommand, " +
-                                                              "UdbName = @UdbName, ExtentName=@ExtentName, MetaData=@MetaData where TypeName = @TypeName", objConnection);
+                                                              "UdbName = @UdbName, ExtentName=@ExtentName, MetaData=@MetaData" + (objCmd.Extends != "" ? ", ParentTypes=@Parents" : "") + " where TypeName = @TypeName", objConnection);
+
+            if (objCmd.Extends != "")
+            {
+                ((LightBaseParameter)objCommand.Parameters["Parents"]).Value = objCmd.Extends;
+            }
 
             ((LightBaseParameter)objCommand.Parameters["TypeName"]).Value = objCmd.ObjectName;
             ((LightBaseParameter)objCommand.Parameters["OriginalCommand"]).Value = sCommand;
