@@ -82,13 +82,14 @@ namespace AlvoVex.Data.LightBaseProvider.ObjectMap
 		{
 			int iDeleted = 0;
 			// Row counts come from the group's first field. Deleting with true removes the whole
-			// group repetition, so every field loses the row. The cached iRows is not updated
-			// here.
+			// group repetition, so every field loses the row. The cached iRows is refreshed
+			// afterwards.
 			while (m_objGroup.FieldList.Item(1).Rows > 0)
 			{
-				if (!m_objGroup.FieldList.Item(1).DelRow(1, true)) return iDeleted;
+				if (!m_objGroup.FieldList.Item(1).DelRow(1, true)) break;
 				iDeleted++;					
 			}
+			iRows = m_objGroup.FieldList.Item(1).Rows;
 			return iDeleted;
 		}
 
@@ -101,7 +102,9 @@ namespace AlvoVex.Data.LightBaseProvider.ObjectMap
 		/// </returns>
 		public bool DeleteRow(int iRow)
 		{
-			return m_objGroup.FieldList.Item(1).DelRow(iRow+1, true);
+			bool bDeleted = m_objGroup.FieldList.Item(1).DelRow(iRow+1, true);
+			iRows = m_objGroup.FieldList.Item(1).Rows;
+			return bDeleted;
 		}
 
 
@@ -205,7 +208,7 @@ namespace AlvoVex.Data.LightBaseProvider.ObjectMap
 			
 			int iPosition = 0;
 			
-			this.m_objMembers.SetDefaultRow(iStartRow);
+			this.ActiveRow = iStartRow;
 			foreach(object objVal in objValue)
 			{
 				if (objVal is ICollection)
@@ -337,11 +340,15 @@ namespace AlvoVex.Data.LightBaseProvider.ObjectMap
 					int i = 0;
 					foreach (object objVal in objValue)
 					{
-						// Element i is written to row i. iRows becomes the number of elements, but
-						// rows past that number are not deleted.
+						// Element i is written to row i. iRows becomes the number of elements, and
+						// rows past that number are deleted.
 						SetValue(objVal, i);
 						i++;
 					}	
+					while (m_objGroup.FieldList.Item(1).Rows > i)
+					{
+						if (!DeleteRow(i)) break;
+					}
 					iRows = i;					
 				}
 				else
