@@ -234,7 +234,7 @@ namespace AlvoVex.Data.LightBaseProvider.ObjectMap
 		
 		public void ClearRecord()
 		{
-			if(!objBase.ClearRecord())
+			if(!GetBase().ClearRecord())
 			{
 				throw new LightBaseException(objBase.ErrorDescription, objBase.ErrorCode);
 			}			
@@ -333,6 +333,7 @@ namespace AlvoVex.Data.LightBaseProvider.ObjectMap
 				{
 					throw new System.IndexOutOfRangeException("Error loading record", new LightBaseException(objBase.ErrorDescription, objBase.ErrorCode));
 				}
+				Sincronize();
 				
 				// Retorna a ele mesmo:
 				return this;
