@@ -32,7 +32,7 @@ namespace AlvoVex.Drawing
             Color newColor;
 
             // Entry i gets gradient color i, so the gradient starts at palette index 0.
-            for (int i = 0; i < _levels; i++)
+            for (int i = 0; i < _levels && i < imagePalette.Entries.Length; i++)
             {
                 // Entries with zero alpha keep their color, so transparent areas stay transparent.
                 if (!IsTransparent(imagePalette.Entries[i]))
