@@ -153,17 +153,43 @@ namespace AlvoVex.Golden.Drawing
                     // The factor is worked out again from the rounded target size, so it can
                     // differ slightly from the one Resize used.
                     float refRatio = GetProportionalRefRatio(objOriginalBitmap.Width, objOriginalBitmap.Height, iWidth, iHeight);
+                    int bitsPerPixel = Image.GetPixelFormatSize(objResized.PixelFormat);
 
-                    for (int y = 0; y < objResized.Height; ++y)
+                    if (bitsPerPixel < 8)
                     {
-                        // Each target pixel takes the index byte of the source pixel at
-                        // floor(x*ratio), floor(y*ratio), with no blending. This is
-                        // nearest-neighbour sampling.
-                        for (int x = 0; x < resizeWidth; ++x)
+                        // Several pixels share one byte, most significant bits first.
+                        byte* resizedBase = (byte*)bitmapByteResized.ToPointer();
+                        byte* originalBase = (byte*)bitmapByteOriginal.ToPointer();
+                        int pixelsPerByte = 8 / bitsPerPixel;
+                        int mask = (1 << bitsPerPixel) - 1;
+                        for (int y = 0; y < objResized.Height; ++y)
                         {
-                            *originalPointer++ = *(byte*)(bitmapByteOriginal + (int)(Math.Floor(y * refRatio) * byteSizeOriginal) + (int)Math.Floor(x * refRatio));
+                            byte* srcRow = originalBase + (int)(Math.Floor(y * refRatio) * byteSizeOriginal);
+                            byte* dstRow = resizedBase + y * byteSizeResized;
+                            for (int x = 0; x < resizeWidth; ++x)
+                            {
+                                int sx = (int)Math.Floor(x * refRatio);
+                                int srcShift = 8 - bitsPerPixel * (sx % pixelsPerByte + 1);
+                                int value = (srcRow[sx / pixelsPerByte] >> srcShift) & mask;
+                                int dstShift = 8 - bitsPerPixel * (x % pixelsPerByte + 1);
+                                byte* dst = dstRow + x / pixelsPerByte;
+                                *dst = (byte)((*dst & ~(mask << dstShift)) | (value << dstShift));
+                            }
                         }
-                        originalPointer += offset;
+                    }
+                    else
+                    {
+                        for (int y = 0; y < objResized.Height; ++y)
+                        {
+                            // Each target pixel takes the index byte of the source pixel at
+                            // floor(x*ratio), floor(y*ratio), with no blending. This is
+                            // nearest-neighbour sampling.
+                            for (int x = 0; x < resizeWidth; ++x)
+                            {
+                                *originalPointer++ = *(byte*)(bitmapByteOriginal + (int)(Math.Floor(y * refRatio) * byteSizeOriginal) + (int)Math.Floor(x * refRatio));
+                            }
+                            originalPointer += offset;
+                        }
                     }
                 }
                 finally
