@@ -18,7 +18,8 @@ public class GroupInfo : IMemberInfo, IDisposable, IComparable {
 	}
 
 	public void Dispose() {
-		System.Runtime.InteropServices.Marshal.ReleaseComObject(objGroupInfoCOM);
+		if (objGroupInfoCOM != null)
+			System.Runtime.InteropServices.Marshal.ReleaseComObject(objGroupInfoCOM);
 		// Cleared after release, so any member used after Dispose fails on null rather than
 		// touching a released RCW.
 		objGroupInfoCOM = null;
@@ -90,7 +91,10 @@ public class GroupInfo : IMemberInfo, IDisposable, IComparable {
 	/// Compara se o objeto eh um grupo e baseado  no login
 	/// </summary>
 	public int CompareTo(object obj) {
-		// Compares against a login string, not another GroupInfo. Any non-string argument throws.
+		// Compares against another GroupInfo or a login string. Any other argument throws.
+		if (obj is GroupInfo) {
+			obj = ((GroupInfo) obj).Login;
+		}
 		if (! (obj is string)) {
 			throw new ArgumentException("objeto não é um GroupInfo");
 		}
