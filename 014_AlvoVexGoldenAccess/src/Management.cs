@@ -19,9 +19,9 @@ public partial class Management : IDisposable {
 	/// Libera as referẽncias do COM
 	/// </summary>
 	public void Dispose() {
-		// Releases the Access object held by this instance. It must have been set, through
-		// SetUser, before Dispose is called.
-		System.Runtime.InteropServices.Marshal.ReleaseComObject(objGoldenAccessCOM);
+		// Releases the Access object held by this instance, if one was set through SetUser.
+		if (objGoldenAccessCOM != null)
+			System.Runtime.InteropServices.Marshal.ReleaseComObject(objGoldenAccessCOM);
 		objGoldenAccessCOM = null;
 	}
 
