@@ -31,10 +31,12 @@ public class UserInfo: IMemberInfo, IDisposable {
 	}
 
 	internal global::GoldenAccess.UserInfo GetUserInfoCOM() {
-		// Se groups for vazia busca do modelo
-		if (objUserInfoCOM.Groups.Count() == 0) {
-			SetGroups();
+		// Reconstrói os grupos do COM a partir de Groups
+		object objIndex = 1;
+		while (objUserInfoCOM.Groups.Count() > 0) {
+			objUserInfoCOM.Groups.Remove(ref objIndex);
 		}
+		SetGroups();
 		return objUserInfoCOM;
 	}
 

@@ -28,6 +28,12 @@ namespace VBA
 			items.Add(Item);
 		}
 
+		/// <summary>Removes the item at the 1-based Index.</summary>
+		public void Remove(ref object Index)
+		{
+			items.RemoveAt(Convert.ToInt32(Index) - 1);
+		}
+
 		public IEnumerator GetEnumerator()
 		{
 			return ((ArrayList) items.Clone()).GetEnumerator();
