@@ -145,7 +145,7 @@ namespace AlvoVex.GoldenControls.Web.UI {
 
 			string sTemplate = @"<table border=""0"" style=""" + sMarginStyle + @""" cellpadding=""0"" cellspacing=""0"" align=""" + this.sAlign.ToLower() + @"""><tr><td class=""" + this.CssClass + @""">";
 			sTemplate = sTemplate + this.HtmlLink() + @"<img " + this.SetWidthAndHeight() + @" src=""" + FormatXml(this.sSource) + @""" border=""" + iBorder + @""" /></a></td></tr>";
-			sTemplate = sTemplate + @"<tr><td class=""" + sTextClass + @""">" + this.HtmlLink() + sText + @"</a></td></tr></table>";
+			sTemplate = sTemplate + @"<tr><td class=""" + sTextClass + @""">" + this.HtmlLink() + HttpUtility.HtmlEncode(sText) + @"</a></td></tr></table>";
 			return sTemplate;
 		}
 		/// <summary>
@@ -188,8 +188,8 @@ namespace AlvoVex.GoldenControls.Web.UI {
 		/// <param name="sTextToFormat">Texto a ser formatado!</param>
 		/// <returns>String com as Entities formatadas no padrão Xml!</returns>
 		private string FormatXml(string sTextToFormat) {
-			// Only "&" is escaped, so URLs with query strings stay valid inside the attribute.
-			return sTextToFormat.Replace("&","&amp;");
+			// "&", "<" and quotes are escaped, so URLs with query strings stay valid inside the attribute.
+			return HttpUtility.HtmlAttributeEncode(sTextToFormat);
 		}
 		#endregion
 		
