@@ -54,9 +54,9 @@ namespace AlvoVex.GoldenControls.Web.UI
         {
             get
             {
-                // A request with no User-Agent header makes the server variable null, and ToString
-                // then throws NullReferenceException.
-                return MyHttpContext.Request.ServerVariables["HTTP_USER_AGENT"].ToString();
+                // A request with no User-Agent header makes the server variable null, and an empty
+                // string is returned then.
+                return MyHttpContext.Request.ServerVariables["HTTP_USER_AGENT"] ?? string.Empty;
             }
         }
 
