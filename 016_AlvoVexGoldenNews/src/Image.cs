@@ -130,9 +130,10 @@ namespace AlvoVex.GoldenNews
 				System.Drawing.Bitmap objBitmap = new System.Drawing.Bitmap(stream);
 				return objBitmap;
 			} 
-			finally 
+			catch 
 			{
 				stream.Close();
+				throw;
 			}
 		}
 		
