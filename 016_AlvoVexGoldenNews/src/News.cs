@@ -307,7 +307,7 @@ namespace AlvoVex.GoldenNews
 				throw new PropertyValueException("A data de cadastro da notícia deve ser informada.");
 			}
 			//3. valida notícia
-			if (this.Text == "")
+			if (this.Text == null || this.Text == "")
 			{
 				throw new PropertyValueException("O texto da notícia deve ser informado.");
 			}
