@@ -186,6 +186,7 @@ namespace AlvoVex.Tests
             Assert.Equal("Docs", objForm["appname"]);
             Assert.Equal("João Silva", objForm["nome"]);
             Assert.Equal("list, save", objForm["op"]);
+            Assert.Equal("João Silva", GoldenRequest("application/x-www-form-urlencoded; charset=UTF-8", "nome=Jo%C3%A3o+Silva")["nome"]);
 
             global::Golden.Request objMultipart = GoldenRequest("multipart/form-data; boundary=XX",
                 "--XX\r\nContent-Disposition: form-data; name=\"titulo\"\r\n\r\nAta\r\n" +

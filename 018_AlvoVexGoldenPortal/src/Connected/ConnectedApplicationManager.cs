@@ -147,7 +147,7 @@ namespace AlvoVex.GoldenPortal.Connected
 			}
 			else
 			{
-				if (objHTTPRequest.ContentType == "application/x-www-form-urlencoded")
+				if (objHTTPRequest.ContentType != null && String.Compare(objHTTPRequest.ContentType.Split(';')[0].Trim(), "application/x-www-form-urlencoded", true) == 0)
 				{
 					byte[] btData;
 					btData = objHTTPRequest.BinaryRead(objHTTPRequest.TotalBytes);
