@@ -178,7 +178,7 @@ namespace AlvoVex.GoldenPortal {
 				return m_bAllowAnonymousUser;
 			}
 			set {
-				m_bAllowAnonymousUser = false;
+				m_bAllowAnonymousUser = value;
 			}
 		}
 		//--------------------------------------- Methods ---------------------------------------
