@@ -304,7 +304,7 @@ namespace AlvoVex.GoldenPortal.Web.UI
 			}
 			
 			//set portal
-			this.objPasswordChange.Portal = this.Portal;
+			if (objPasswordChange != null) this.objPasswordChange.Portal = this.Portal;
 		}
 
 		#endregion
