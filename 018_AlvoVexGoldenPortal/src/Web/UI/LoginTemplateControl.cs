@@ -26,7 +26,7 @@ namespace AlvoVex.GoldenPortal.Web.UI
 	///		</para>
 	///	</summary>
 	[DefaultProperty("UserControlURL"), 
-	ToolboxData("<{0}:LoginUserControlLoader runat=\"server\"></{0}:LoginControl>")]
+	ToolboxData("<{0}:LoginTemplateControl runat=\"server\"></{0}:LoginTemplateControl>")]
 	public class LoginTemplateControl : LoginControlBase
 	{
 		#region Attributes
