@@ -78,7 +78,6 @@ namespace AlvoVex.GoldenPortal.Web.UI
         				break;
           		}
           	}
-             } catch (Exception) {
          } finally {
          	if (objGif!=null) Marshal.ReleaseComObject(objGif);
          	if (objPallete!=null) Marshal.ReleaseComObject(objPallete);
