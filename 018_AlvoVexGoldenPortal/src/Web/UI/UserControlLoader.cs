@@ -329,14 +329,15 @@ namespace AlvoVex.GoldenPortal.Web.UI
 
 		protected void BuildURLParams()
 		{
+			this.m_objControlParams.Clear();
 			if(ControlURL.IndexOf('?') != -1)
 			{
-				this.m_objControlParams.Clear();
 				string sParams = ControlURL.Substring(ControlURL.IndexOf('?') + 1, ControlURL.Length - ControlURL.IndexOf('?') - 1);
 				foreach(string sParam in sParams.Split('&'))
 				{
+					if(sParam.Length == 0) continue;
 					string[] arrParam = sParam.Split('=');
-					this.m_objControlParams.Add(arrParam[0], arrParam[1]);
+					this.m_objControlParams.Add(arrParam[0], arrParam.Length > 1 ? arrParam[1] : string.Empty);
 				}
 			}
 		}
