@@ -110,9 +110,8 @@ namespace AlvoVex.GoldenSchedule.Business
 		public String Owner
 		{
 			get { return this.sOwner; }
-			// Changing only this value does not mark the event changed, so Update alone will not
-			// write it.
-			set { this.sOwner = value; }
+			// Changing this value marks the event changed, so Update will write it.
+			set { this.sOwner = value; this.bChanged = true;}
 		}
 	
 		public String Description
@@ -160,9 +159,8 @@ namespace AlvoVex.GoldenSchedule.Business
 		public int RepeatEvery
 		{
 			get { return this.iRepeatEvery; }
-			// Changing only this value does not mark the event changed, so Update alone will not
-			// write it.
-			set { this.iRepeatEvery = value; }
+			// Changing this value marks the event changed, so Update will write it.
+			set { this.iRepeatEvery = value; this.bChanged = true;}
 		}
 
 		public PeriodicityType PeriodicityType
@@ -198,13 +196,13 @@ namespace AlvoVex.GoldenSchedule.Business
 		public string ForeColor
 		{
 			get { return this.sForeColor; }
-			set { this.sForeColor = value; }
+			set { this.sForeColor = value; this.bChanged = true;}
 		}
 
 		public string BackColor
 		{
 			get { return this.sBackColor; }
-			set { this.sBackColor = value; }
+			set { this.sBackColor = value; this.bChanged = true;}
 		}
 
 		public IDictionary AdditionalFieldsValues
