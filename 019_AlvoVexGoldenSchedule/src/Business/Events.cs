@@ -14,7 +14,8 @@ namespace AlvoVex.GoldenSchedule.Business
 		private IGoldenScheduleDataAccess objDataAccess;
 		private DataTable objEventsDataTable;
 		/// <summary>
-		/// Keyed by event Id. Adding another event with the same Id replaces the earlier entry.
+		/// Keyed by event Id, except events added through AddNewEvent, which are keyed by the event itself.
+		/// Adding another event with the same Id replaces the earlier entry.
 		/// </summary>
 		private Hashtable objEvents;
 
@@ -32,7 +33,7 @@ namespace AlvoVex.GoldenSchedule.Business
 		public void AddNewEvent(Event objEvent)
 		{
 			objEvent.DataRow = this.objEventsDataTable.NewRow();
-			this.Add(objEvent);
+			this.objEvents[objEvent] = objEvent;
 			bChanged = true;
 		}
 
