@@ -96,7 +96,7 @@ namespace AlvoVex.GoldenSchedule
 				objDocument.XmlResolver = null;
 				objDocument.Load(sFilePath);
 
-				foreach (XmlElement childNode in objDocument.DocumentElement["Fields"].ChildNodes)
+				foreach (XmlElement childNode in objDocument.DocumentElement["Fields"].SelectNodes("*"))
 				{
 					// Type.GetType returns null for a name it cannot resolve, so Type may be null.
 					// A missing attribute throws.
