@@ -73,13 +73,18 @@ namespace AlvoVex.Web
                             // "logo.gif" gives "App.Images.logo.gif".
                             sResourceBase = GetApplicationImageResourcePath() + sFile;
 
-                            Stream strmImage = ResourceRetriever.GetStreamResource(objApplicationAssembly, sResourceBase);
-                            context.Response.ContentType = "image/gif";
-                            gif = new Gif(System.Drawing.Image.FromStream(strmImage), sFirstColor, sLastColor, 16);
-                            System.Drawing.Image img = gif.RedefinePalette();
-                            // The image is written back in its own raw format.
-                            img.Save(context.Response.OutputStream, img.RawFormat);
-                            context.Response.Flush();
+                            using (Stream strmImage = ResourceRetriever.GetStreamResource(objApplicationAssembly, sResourceBase))
+                            using (System.Drawing.Image imgSource = System.Drawing.Image.FromStream(strmImage))
+                            {
+                                context.Response.ContentType = "image/gif";
+                                gif = new Gif(imgSource, sFirstColor, sLastColor, 16);
+                                using (System.Drawing.Image img = gif.RedefinePalette())
+                                {
+                                    // The image is written back in its own raw format.
+                                    img.Save(context.Response.OutputStream, img.RawFormat);
+                                }
+                                context.Response.Flush();
+                            }
 
                             break;
 
