@@ -33,7 +33,7 @@ namespace AlvoVex.Web.UI
 			}
 			else
 			{
-				strText = this.Text;
+				strText = base.Text;
 			}
 			
 			if (this.Multiline)
