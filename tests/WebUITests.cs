@@ -161,7 +161,7 @@ namespace AlvoVex.Tests
             Assert.True(pdfValid);
             Assert.False(docOnlyValid);
             Assert.Contains("src=\"/aspnet_client/alvovex/scripts/fileboxvalidator.js\"", html);
-            Assert.Contains("function IsValid(sender, args)", html);
+            Assert.Contains("function IsValid_" + validator.ClientID + "(sender, args)", html);
         }
 
         [Fact]

@@ -27,7 +27,7 @@ namespace AlvoVex.Web.UI
 		{
 			string script ="<script language=\"JavaScript\">\n"
 										 +	"\t<!--\n"
-										 +	"\tfunction IsValid(sender, args)\n"
+										 +	"\tfunction IsValid_" + this.ClientID + "(sender, args)\n"
 										 +	"\t{\n"	
 										 +  "\t\tdots = args.Value.split(\".\");\n"
 										 +	"\t\tfileType = dots[dots.length-1];\n"
@@ -51,7 +51,7 @@ namespace AlvoVex.Web.UI
 			base.AddAttributesToRender(writer);
 			// Atributos que serão enviados ao controle criado pelo RegisterExpandoAttribute
 			writer.AddAttribute("evaluationfunction", "ValidateFileBox");
-			writer.AddAttribute("clientvalidationfunction", "IsValid");
+			writer.AddAttribute("clientvalidationfunction", "IsValid_" + this.ClientID);
 		}
 		/// <summary>
 		/// Valida o controle no servidor.
@@ -87,9 +87,9 @@ namespace AlvoVex.Web.UI
                 {
 					this.Page.RegisterClientScriptBlock(SCRIPT_NAME, "<script language=\"javascript\" src=\"" + ScriptFile + "\"></script>");
                 }
-				// Registra o script que faz a verificação do arquivo somente uma vez.
-				if ( ! this.Page.IsClientScriptBlockRegistered (@"IsValid"))
-					this.Page.RegisterClientScriptBlock(@"IsValid", IsValidScript());
+				// Registra o script que faz a verificação do arquivo uma vez por validador.
+				if ( ! this.Page.IsClientScriptBlockRegistered (@"IsValid_" + this.ClientID))
+					this.Page.RegisterClientScriptBlock(@"IsValid_" + this.ClientID, IsValidScript());
 			}
         }
 

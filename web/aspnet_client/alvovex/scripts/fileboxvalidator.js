@@ -1,5 +1,5 @@
 // Client side of AlvoVex.Web.UI.FileBoxValidator: its evaluation function hands the chosen
-// file name to the page's client validation function (IsValid, written by the validator).
+// file name to the page's client validation function (IsValid_ and the validator's id, written by the validator).
 function ValidateFileBox(val)
 {
 	var box = document.getElementById(val.controltovalidate || val.getAttribute("controltovalidate"));
