@@ -107,7 +107,8 @@ namespace AlvoVex.Web.UI
 			set 
 			{
 				EnsureChildControls();
-				ddlLookUp.SelectedValue = value;
+				if (ddlLookUp.Items.Count == 0 || ddlLookUp.Items.FindByValue(value) != null)
+					ddlLookUp.SelectedValue = value;
 				this.txtID.Text = value;
 			}
 		}
@@ -319,6 +320,15 @@ namespace AlvoVex.Web.UI
 		#region Render
 		protected override void Render(HtmlTextWriter writer) 
 		{ 
+			this.EnsureChildControls();
+			if (this.textBoxStyle != null)
+				this.txtID.ApplyStyle(this.textBoxStyle);
+			if (this.TextBoxCssClass != null)
+				this.txtID.CssClass = this.TextBoxCssClass;
+			if (this.dropDownListStyle != null)
+				this.ddlLookUp.ApplyStyle(this.dropDownListStyle);
+			if (this.DropDownListCssClass != null)
+				this.ddlLookUp.CssClass = this.DropDownListCssClass;
 			base.Render(writer); 
 
 			// A hidden input named with this control's UniqueID makes the page post data under
