@@ -375,7 +375,7 @@ namespace AlvoVex.Web.UI
 
 			//Se o campo for alfanumérico envolve com aspas
 			if ( IsString )
-				sTemp = sTemp + "\"" + FromText + "\"";
+				sTemp = sTemp + "\"" + FromText.Replace("\"", "\"\"") + "\"";
 			else
 				sTemp += FromText;
 			
@@ -396,7 +396,7 @@ namespace AlvoVex.Web.UI
 
 				//Se o campo for alfanumérico envolve com aspas
 				if ( IsString )
-					sTemp = sTemp + "\"" + ToText + "\"";
+					sTemp = sTemp + "\"" + ToText.Replace("\"", "\"\"") + "\"";
 				else
 					sTemp += ToText;
 				
