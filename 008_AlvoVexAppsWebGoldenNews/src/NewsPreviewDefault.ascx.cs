@@ -122,7 +122,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 						objRepeater.ItemDataBound +=new RepeaterItemEventHandler(rptRelatedNews_ItemDataBound);
 
 						Label objlblDescription = (Label)e.Item.FindControl("lblContextDescription");
-						objlblDescription.Text = this.Application.GetContext(lContextId).Description;
+						objlblDescription.Text = HttpUtility.HtmlEncode(this.Application.GetContext(lContextId).Description);
 
 						objRepeater.DataSource = objRelatedCollection;
 						objRepeater.DataBind();
