@@ -31,7 +31,7 @@ namespace AlvoVex.Tests
             // The agent queries today only, up to five minutes back: wait out the minutes around midnight.
             while (DateTime.Now.TimeOfDay < TimeSpan.FromMinutes(6) || DateTime.Now.TimeOfDay > new TimeSpan(23, 59, 0))
                 Thread.Sleep(1000);
-            string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../005_GoldenTrackAgent/sample");
+            string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../GoldenTrackAgent/sample");
             foreach (string file in Directory.GetFiles(sample, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".log")))
             {
                 string copy = file.Contains("/lightbase/127.0.0.1/") ? Path.Combine(data, "GTUDB", Path.GetFileName(file)) : Path.Combine(dir, file.Substring(sample.Length + 1));

@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts GoldenTrackAgent under mono-service on the sample configuration in 005_GoldenTrackAgent/sample:
+# Starts GoldenTrackAgent under mono-service on the sample configuration in GoldenTrackAgent/sample:
 # builds it, sets HKLM\Software\AlvoVex\Golden\Track\Path in Mono's registry, runs it in the background.
 # Pause: kill -USR1 $(cat /tmp/GoldenTrackAgent.lock); continue: kill -USR2 ...; stop: kill ...
 set -e
