@@ -96,7 +96,7 @@ namespace GoldenTrackAgent
 			// The first scan waits half an interval. Later scans subtract the time each scan took,
 			// so the scan start times stay about SLEEP apart.
 			TimeSpan timeToSleep = DateTime.Now.AddMilliseconds(SLEEP/2)- DateTime.Now;			
-			write("Intervalo de espera: (" + (SLEEP/ 3600000D) + ") horas ou " + (SLEEP/ 60000D) + " minutos");
+			write("Intervalo de espera: (" + (SLEEP/ (double)HORA) + ") horas ou " + (SLEEP/ 60000D) + " minutos");
 			while(true)
 			{
 				try
@@ -251,7 +251,7 @@ namespace GoldenTrackAgent
 							{
 							// sleeptime is given in hours. For example, 0.5 gives 1800000 ms. The
 							// first Applications element that has the attribute wins.
-							return (int)(3600000 * double.Parse(x.GetAttributeNode("sleeptime").Value, System.Globalization.CultureInfo.InvariantCulture));								
+							return (int)(HORA * double.Parse(x.GetAttributeNode("sleeptime").Value, System.Globalization.CultureInfo.InvariantCulture));								
 							}
 							catch(System.Exception objEx)
 							{
