@@ -144,7 +144,7 @@ namespace AlvoVex.Golden.Drawing
                     IntPtr bitmapByteOriginal = rawOriginal.Scan0;
                     int byteSizeResized = rawResized.Stride;
                     IntPtr bitmapByteResized = rawResized.Scan0;
-                    byte* originalPointer = (byte*)bitmapByteResized.ToPointer();
+                    byte* resizedPointer = (byte*)bitmapByteResized.ToPointer();
                     // The bytes from the end of one row to the next stride start are skipped. Rows
                     // are padded, so Stride can exceed Width.
                     int offset = byteSizeResized - objResized.Width;
@@ -186,9 +186,9 @@ namespace AlvoVex.Golden.Drawing
                             // nearest-neighbour sampling.
                             for (int x = 0; x < resizeWidth; ++x)
                             {
-                                *originalPointer++ = *(byte*)(bitmapByteOriginal + (int)(Math.Floor(y * refRatio) * byteSizeOriginal) + (int)Math.Floor(x * refRatio));
+                                *resizedPointer++ = *(byte*)(bitmapByteOriginal + (int)(Math.Floor(y * refRatio) * byteSizeOriginal) + (int)Math.Floor(x * refRatio));
                             }
-                            originalPointer += offset;
+                            resizedPointer += offset;
                         }
                     }
                 }
