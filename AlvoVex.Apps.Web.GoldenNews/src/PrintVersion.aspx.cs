@@ -40,9 +40,9 @@ namespace AlvoVex.Apps.Web.GoldenNews
                 util = new WebUtil(this, appName, Context);
                 // The portal built in OnInit supplies the connected user whose access is used to
                 // load the news.
-                AlvoVex.GoldenNews.GoldenNews golden1 = new AlvoVex.GoldenNews.GoldenNews(this.portal.ConnectedApplicationManager.User);
+                AlvoVex.GoldenNews.GoldenNews objGoldenNews = new AlvoVex.GoldenNews.GoldenNews(this.portal.ConnectedApplicationManager.User);
                 long newsId = util.RetrieveNewsIdFromRequestParam();
-                AlvoVex.GoldenNews.News news = golden1.GetNews(newsId);
+                AlvoVex.GoldenNews.News news = objGoldenNews.GetNews(newsId);
 
                 this.FillControls(news);                
             }

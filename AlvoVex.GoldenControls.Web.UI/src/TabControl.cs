@@ -89,10 +89,10 @@ namespace AlvoVex.GoldenControls.Web.UI
 
             // The index is read back after base.LoadViewState, because that call is what fills
             // ViewState from the posted state.
-            object obj1 = this.ViewState["SelectedTabIndex"];
-            if (obj1 != null)
+            object objState = this.ViewState["SelectedTabIndex"];
+            if (objState != null)
             {
-                iSelectedTabIndex = (int)(obj1);
+                iSelectedTabIndex = (int)(objState);
             }
         }
         protected override object SaveViewState()

@@ -101,11 +101,11 @@ namespace AlvoVex.GoldenNews.DataAccess
 			LightBaseConnection connection = GetConnection();
 			try
 			{
-				string selectSql = string.Format("delete from {0} where id=@id",
+				string deleteSql = string.Format("delete from {0} where id=@id",
 					Util.GetSettings().ContextsExtentName);
 
 				connection.Open();
-				LightBaseCommand command = new LightBaseCommand(selectSql, connection);
+				LightBaseCommand command = new LightBaseCommand(deleteSql, connection);
 				command.Parameters.Add("id", contextId);
 				command.ExecuteNonQuery();
 			}
@@ -319,23 +319,23 @@ namespace AlvoVex.GoldenNews.DataAccess
 			try
 			{
 				// The row is read before it is deleted, because its image list is needed
-				// afterwards to remove the files. If the id does not exist, newAdd is null and the
+				// afterwards to remove the files. If the id does not exist, newsToDelete is null and the
 				// call below throws, but only after the delete has already run.
-				News newAdd = GetNews(newsId);
+				News newsToDelete = GetNews(newsId);
 
-                string selectSql = string.Format("delete from {0} where id=@id",
+                string deleteSql = string.Format("delete from {0} where id=@id",
                     Util.GetSettings().NewsExtentName);
 
                 connection.Open();
-                LightBaseCommand command = new LightBaseCommand(selectSql, connection);
+                LightBaseCommand command = new LightBaseCommand(deleteSql, connection);
                 command.Parameters.Add("id", newsId);
                 command.ExecuteNonQuery();
 
 				// Marking all images as removed and then persisting deletes their files. This
 				// happens only after the database delete succeeds, so a failed delete leaves the
 				// files in place.
-				newAdd.RemoveAllImages();
-				PersistImageData(newAdd);
+				newsToDelete.RemoveAllImages();
+				PersistImageData(newsToDelete);
 			}
 			finally
 			{

@@ -14,16 +14,16 @@ namespace AlvoVex.GoldenNews
 		/// <summary>
 		/// Method that convert DateTime to DBNull.Value or DateTime Object.
 		/// </summary>
-		/// <param name="strDateTime">DateTime value.</param>
+		/// <param name="dtDateTime">DateTime value.</param>
 		/// <returns>DBNull.Value or DateTime object.</returns>
-		public static object DateTimeToObject(DateTime strDateTime)
+		public static object DateTimeToObject(DateTime dtDateTime)
 		{
 			// MinValue maps to DBNull so an unset date is stored as null.
-			if (strDateTime == System.DateTime.MinValue)
+			if (dtDateTime == System.DateTime.MinValue)
 			{
 				return System.DBNull.Value;
 			}
-				return strDateTime;
+				return dtDateTime;
 		}
 		/// <summary>
 		/// Method that convert object to DateTime object.
