@@ -338,16 +338,16 @@ namespace AlvoVex.Apps.Web.GoldenAccessManager
 			try
 			{
 				// CommandArgument holds the member login, set in dtgMembers_ItemDataBound.
-				switch ( ((CommandEventArgs)e).CommandName )
+				switch ( e.CommandName )
 				{
 					case "RESUME":
-						this.ShowResume( (string) ((CommandEventArgs)e).CommandArgument );
+						this.ShowResume( (string) e.CommandArgument );
 						break;
 					case "EDIT":
-						this.ShowMember ( (string) ((CommandEventArgs)e).CommandArgument );
+						this.ShowMember ( (string) e.CommandArgument );
 						break;
 					case "DELETE":
-						this.DeleteMember ( (string) ((CommandEventArgs)e).CommandArgument );
+						this.DeleteMember ( (string) e.CommandArgument );
 						break;
 					default:
 						break;

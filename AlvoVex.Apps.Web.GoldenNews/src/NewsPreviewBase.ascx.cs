@@ -20,11 +20,11 @@ namespace AlvoVex.Apps.Web.GoldenNews
 				if (Request["page"] != null){
 					int iPageIndex;
 					iPageIndex = int.Parse(Request["page"]);
-					((BackEventArgs) e).ArgumentName = "ListingPageIndex";
-					((BackEventArgs) e).Argument = iPageIndex;
+					e.ArgumentName = "ListingPageIndex";
+					e.Argument = iPageIndex;
 
 				}
-				Back(this, (BackEventArgs) e);
+				Back(this, e);
 			}
 		}
 		protected News objNews;

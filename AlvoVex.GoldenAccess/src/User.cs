@@ -82,7 +82,7 @@ public class User : IDisposable {
 		}
 	}
 	public object Fields(string sFieldName) {
-		object objField = (object)objUserCOM.get_Fields(sFieldName);
+		object objField = objUserCOM.get_Fields(sFieldName);
 		// Multi-valued fields are flattened into object[]. Other values are returned as the
 		// component gives them.
 		if (objField is VBA.Collection) {

@@ -126,7 +126,7 @@ public class UserInfo: IMemberInfo, IDisposable {
 		}
 	}
 	public object Fields(string sFieldName) {
-		object objField = (object)objUserInfoCOM.get_Fields(sFieldName);
+		object objField = objUserInfoCOM.get_Fields(sFieldName);
 		if (objField is VBA.Collection) {
 			System.Collections.IEnumerator e;
 			VBA.Collection col = (VBA.Collection)objField;

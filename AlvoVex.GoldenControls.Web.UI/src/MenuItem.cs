@@ -35,7 +35,7 @@ namespace AlvoVex.GoldenControls.Web.UI {
 		/// Construtor da classe
 		/// </summary>
 		public MenuItem( XmlElement objItem, Array aLevels, int iLevelIndex ) {
-			sPage = ((XmlElement) objItem).Attributes.GetNamedItem("page").Value;
+			sPage = objItem.Attributes.GetNamedItem("page").Value;
 			// Page values starting with "mailto:" are kept as written. Any other page gets a
 			// prefix made of the address segments above this level. Example: at index 2 with
 			// segments a, b the page x becomes "/a/b/x".
@@ -48,11 +48,11 @@ namespace AlvoVex.GoldenControls.Web.UI {
 				sPage = tmpPage + "/" + sPage;
 			}
 
-			sTitle = ((XmlElement) objItem).Attributes.GetNamedItem("text").Value;
+			sTitle = objItem.Attributes.GetNamedItem("text").Value;
 
 			// A submenu is built only for the item on the current path, and only when the address
 			// has a segment at the next index. This keeps the tree limited to the selected branch.
-			if ( ((XmlElement) objItem).Attributes.GetNamedItem("page").Value == aLevels.GetValue(iLevelIndex).ToString()
+			if ( objItem.Attributes.GetNamedItem("page").Value == aLevels.GetValue(iLevelIndex).ToString()
 				&& aLevels.GetUpperBound(0) >= iLevelIndex + 1 )
 				objMenu = new Menu(objItem, aLevels, iLevelIndex + 1);
 		}//constructor

@@ -50,7 +50,7 @@ namespace AlvoVex.GoldenControls.Web.UI {
 			// ANT: Atualiza os labels referentes ao número de paginas e a página corrente a ser exibida
 			lblMessageTop.Text = lblMessage.Text = "Página " + (dgPopularData.CurrentPageIndex + 1) + " de " + dgPopularData.PageCount;
 
-			this.Pager.Pages = PagerTop.Pages = (int)dgPopularData.PageCount;
+			this.Pager.Pages = PagerTop.Pages = dgPopularData.PageCount;
 			// The pagers count pages from zero, as the grid does.
 			this.Pager.PageNumber = PagerTop.PageNumber = dgPopularData.CurrentPageIndex;
 		}//BindData

@@ -211,7 +211,7 @@ using AlvoVex.Data.LightBaseProvider.DataTypes;
 				HighLight = HighLight.Replace("0", "false");
 				HighLight = HighLight.Replace("1", "true");
 			}
-			return (object)HighLight;
+			return HighLight;
 		}
 		
 		
@@ -294,7 +294,7 @@ using AlvoVex.Data.LightBaseProvider.DataTypes;
 							oRetVal = new SoundDataType(lbBinary1);
 							break;
 						case LBWFieldType.lbwFieldText:
-							oRetVal = (string)objField.get_String(iRepetition);
+							oRetVal = objField.get_String(iRepetition);
 							break;
 						case LBWFieldType.lbwFieldTime:
 							string sTime = objField.get_String(iRepetition);
@@ -314,7 +314,7 @@ using AlvoVex.Data.LightBaseProvider.DataTypes;
 							}
 							break;
 						case LBWFieldType.lbwFieldType_Memo:
-							oRetVal = (string)objField.get_String(iRepetition);
+							oRetVal = objField.get_String(iRepetition);
 							break;
 						case LBWFieldType.lbwFieldType_Word:
 							throw new NotSupportedException("Word field not supported yet!");
@@ -370,7 +370,7 @@ using AlvoVex.Data.LightBaseProvider.DataTypes;
 						if (value.ToString()!="")
 						{
 							DateTime dtValue = Convert.ToDateTime(value);
-                            objField.set_String(iRepetition,ToLBWDateType((DateTime)dtValue));
+                            objField.set_String(iRepetition,ToLBWDateType(dtValue));
 							return;
 						}
 						else

@@ -49,7 +49,7 @@ namespace AlvoVex.Apps.Web.GoldenTrack.Web.UI
 				if (objAppManager != null) {
 					// This reads m_sApplicationName, so ApplicationName must be set before this
 					// control's OnLoad runs.
-					Util.Initialize( (ConnectedApplicationManager) objAppManager, m_sApplicationName);
+					Util.Initialize( objAppManager, m_sApplicationName);
 				}
 				
 				// Any exception, including one from base.OnLoad, is kept and shown by Render

@@ -41,9 +41,9 @@ namespace AlvoVex.Web
             {
 
                 // Grab the file name from the querystring
-                string sFile = (string)context.Request.Params["src"];
-                string sFirstColor = (string)context.Request.Params["color1"];
-                string sLastColor = (string)context.Request.Params["color2"];
+                string sFile = context.Request.Params["src"];
+                string sFirstColor = context.Request.Params["color1"];
+                string sLastColor = context.Request.Params["color2"];
 
                 // Any failure, including a missing src, ends in the empty catch below. A name with
                 // no dot or a leading dot also gets an empty response.
