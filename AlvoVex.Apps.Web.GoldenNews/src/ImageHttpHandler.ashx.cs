@@ -51,8 +51,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 
 		private bool IsNewsEdition(HttpContext context)
 		{
-			string edit = context.Request.Params["edit"];
-			return edit == "1";
+			return context.Request.Params["edit"] == "1";
 		}
 
 		public bool IsReusable

@@ -81,9 +81,7 @@ namespace AlvoVex.Golden.Drawing
             float baseWhRatio = iNewWidth > 0 ? ((float)iCurrentWidth / (float)iNewWidth) : -1;
             float baseHwRatio = iNewHeight > 0 ? ((float)iCurrentHeight / (float)iNewHeight) : -1;
 
-            float RefRatio = Math.Max(baseWhRatio, baseHwRatio);
-
-            return RefRatio;
+            return Math.Max(baseWhRatio, baseHwRatio);
         }
         /// <summary>
         /// 인덱스 이미지인지 결정한다.
@@ -111,8 +109,7 @@ namespace AlvoVex.Golden.Drawing
         /// <param name="iHeight">세로</param>
         private Bitmap JpegResize(Bitmap objOriginalBitmap, int iWidth, int iHeight)
         {
-            Bitmap objResized = new Bitmap(objOriginalBitmap, new Size(iWidth, iHeight));
-            return objResized;
+            return new Bitmap(objOriginalBitmap, new Size(iWidth, iHeight));
         }
         /// <summary>
         /// 인덱스 이미지의 사이즈를 변경한다.

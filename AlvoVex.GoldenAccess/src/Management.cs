@@ -147,8 +147,7 @@ public partial class Management : IDisposable {
 			objMembersResultSetCOM = objGoldenAccessCOM.DataAccess.SearchForMembers(ref m);
 			// Members are wrapped before the finally block releases the result set. The wrappers
 			// keep only the inner UserInfo or GroupInfo RCWs.
-			MembersResultSet result = new MembersResultSet(objMembersResultSetCOM.MembersFound, GetMemberArray(objMembersResultSetCOM));
-			return result;
+			return new MembersResultSet(objMembersResultSetCOM.MembersFound, GetMemberArray(objMembersResultSetCOM));
 		} finally {
 			if (m!=null) {
 				System.Runtime.InteropServices.Marshal.ReleaseComObject(m);

@@ -156,8 +156,7 @@ namespace AlvoVex.GoldenNews.DataAccess
 				reader = command.ExecuteReader();
 				if(reader.Read())
 				{
-					Context context = CreateContext(reader);
-					return context;
+					return CreateContext(reader);
 				}
 				return null;
 			}
@@ -358,8 +357,7 @@ namespace AlvoVex.GoldenNews.DataAccess
 				reader = command.ExecuteReader();
 				if(reader.Read())
 				{
-					News news = CreateNews(reader);
-					return news;
+					return CreateNews(reader);
 				}
 
 				return null;
@@ -628,8 +626,7 @@ namespace AlvoVex.GoldenNews.DataAccess
 						string.Format("image_key = '{0}'", (imageKey ?? string.Empty).Replace("'", "''")));
 					if(imageCollection.Length == 1)
 					{
-						Image image = CreateImage(imageCollection[0]);
-						return image;
+						return CreateImage(imageCollection[0]);
 					}
 				}
 				return null;

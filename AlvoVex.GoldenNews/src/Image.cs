@@ -127,8 +127,7 @@ namespace AlvoVex.GoldenNews
 			Stream stream = new MemoryStream(objImageBytes);
 			try
 			{
-				System.Drawing.Bitmap objBitmap = new System.Drawing.Bitmap(stream);
-				return objBitmap;
+				return new System.Drawing.Bitmap(stream);
 			} 
 			catch 
 			{

@@ -230,8 +230,7 @@ namespace AlvoVex.Web.UI
 
 			// Only the compared value goes in as a parameter; table and column names are
 			// concatenated into the SQL text.
-			string stringSelect = "select " + this.LookUpFieldName + " from " + this.LookUpExtent + " where " + this.FieldName + " = " + param;
-			return stringSelect;
+			return "select " + this.LookUpFieldName + " from " + this.LookUpExtent + " where " + this.FieldName + " = " + param;
 		}
 
 		private IDbCommand CreateCommand(string commandStr, IDbConnection connection)

@@ -699,8 +699,7 @@ namespace AlvoVex.GoldenSchedule.Web.UI
 			for(int i = 0; i < objOrders.Count; i++)
 				objOrders[i] = cblDayOfWeekOrder.Items[i].Selected;
 
-			DayOfWeekOrder objDayOfWeekOrder = new DayOfWeekOrder(objOrders);
-			return objDayOfWeekOrder;
+			return new DayOfWeekOrder(objOrders);
 		}
 
 		private AlvoVex.GoldenSchedule.Business.DayOfWeek PrepareDayOfWeek()
@@ -710,8 +709,7 @@ namespace AlvoVex.GoldenSchedule.Web.UI
 			for(int i = 0; i < objDaysOfWeek.Count; i++)
 				objDaysOfWeek[i] = cblDayOfWeek.Items[i].Selected;
 
-			AlvoVex.GoldenSchedule.Business.DayOfWeek objDayOfWeek = new AlvoVex.GoldenSchedule.Business.DayOfWeek(objDaysOfWeek);
-			return objDayOfWeek;
+			return new AlvoVex.GoldenSchedule.Business.DayOfWeek(objDaysOfWeek);
 		}
 
 		/// <summary>
@@ -732,8 +730,7 @@ namespace AlvoVex.GoldenSchedule.Web.UI
 			for(int i = 0; i < objMonths.Count; i++)
 				objMonths[i] = cblMonths.Items[i].Selected;
 
-			MonthStruct objMonth = new MonthStruct(objMonths);
-			return objMonth;
+			return new MonthStruct(objMonths);
 		}
 
 		private void SetMonthsValues(ListControl objListControl, MonthStruct objMonth)

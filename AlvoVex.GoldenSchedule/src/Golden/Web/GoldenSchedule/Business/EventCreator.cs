@@ -31,8 +31,7 @@ namespace Golden.Web.GoldenSchedule.Business
 
 			populate(dataTable);
 
-			DataView dataView = new DataView(dataTable);
-			return (dataView);
+			return new DataView(dataTable);
 		}
 
 		private void createFields(DataTable dataTable)
