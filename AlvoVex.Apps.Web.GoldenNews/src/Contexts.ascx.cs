@@ -191,7 +191,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
         }
 
 		private void EndEditMode() {
-			dgContexts.EditItemIndex = -1;
+			dgContexts.EditItemIndex = CANCEL_EDIT_INDEX;
 		}
 
 		private void dgContexts_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e) {

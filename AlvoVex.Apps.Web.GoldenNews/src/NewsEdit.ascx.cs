@@ -157,13 +157,11 @@ namespace AlvoVex.Apps.Web.GoldenNews
 
 			this.Application.SaveNews(updatedNews);
 
-			if(this.EditingNewsId!=-1)
+			if(this.EditingNewsId!=NEW_NEWS_ID)
 				return;
 			
 			tempNews = this.Application.GetNews(updatedNews.Id);		
-			string cjs = "newsid=" + (-1);
-			
-			tempNews.Text = tempNews.Text.Replace(cjs, string.Format("newsid={0}", updatedNews.Id));
+			tempNews.Text = tempNews.Text.Replace("newsid=" + NEW_NEWS_ID, string.Format("newsid={0}", updatedNews.Id));
 			this.Application.SaveNews(tempNews);
 		}
 

@@ -192,7 +192,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 			try
 			{
 				News objNews = this.EditingNews;
-				this.dgImages.EditItemIndex = -1;
+				this.dgImages.EditItemIndex = CANCEL_EDIT_INDEX;
 				RefreshImageList(objNews);
 			}
 			catch(Exception ex) 
@@ -220,7 +220,7 @@ namespace AlvoVex.Apps.Web.GoldenNews
 					objImage.TempPath = CreateTempFile(objEditImageControl);
 				}
 				
-				this.dgImages.EditItemIndex = -1;
+				this.dgImages.EditItemIndex = CANCEL_EDIT_INDEX;
 				this.RaiseMessage("Imagem adicionada com sucesso.", GoldenControls.Web.UI.MessageControl.MessageType.Information);
 				RefreshImageList(objNews);
 			}
