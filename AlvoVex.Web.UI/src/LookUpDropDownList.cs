@@ -148,18 +148,11 @@ namespace AlvoVex.Web.UI
 			// Controle de texto de entrada.
 			this.txtID = new TextBox();
 			this.txtID.ID = "TextBoxID";
-			if (this.textBoxStyle != null)
-				this.txtID.ApplyStyle(this.textBoxStyle);
-			if(this.TextBoxCssClass != null)
-				this.txtID.CssClass = this.TextBoxCssClass;
 
 			// Controle de seleção.
 			this.ddlLookUp = new DropDownList();
 			this.ddlLookUp.ID = "DropDownListID";
-			if (this.dropDownListStyle != null)
-				this.ddlLookUp.ApplyStyle(this.dropDownListStyle);
-			if(this.DropDownListCssClass != null)
-				this.ddlLookUp.CssClass = this.DropDownListCssClass;
+			ApplyChildStyles();
 
 			// The outer control's own CSS class is blanked so that only the inner text box and
 			// drop-down carry their classes.
@@ -317,18 +310,26 @@ namespace AlvoVex.Web.UI
 			}
 		}
 		#endregion
+		/// <summary>
+		/// Aplica os estilos e classes CSS definidos ao texto de entrada e à lista de seleção.
+		/// </summary>
+		private void ApplyChildStyles()
+		{
+			if (this.textBoxStyle != null)
+				this.txtID.ApplyStyle(this.textBoxStyle);
+			if(this.TextBoxCssClass != null)
+				this.txtID.CssClass = this.TextBoxCssClass;
+			if (this.dropDownListStyle != null)
+				this.ddlLookUp.ApplyStyle(this.dropDownListStyle);
+			if(this.DropDownListCssClass != null)
+				this.ddlLookUp.CssClass = this.DropDownListCssClass;
+		}
+
 		#region Render
 		protected override void Render(HtmlTextWriter writer) 
 		{ 
 			this.EnsureChildControls();
-			if (this.textBoxStyle != null)
-				this.txtID.ApplyStyle(this.textBoxStyle);
-			if (this.TextBoxCssClass != null)
-				this.txtID.CssClass = this.TextBoxCssClass;
-			if (this.dropDownListStyle != null)
-				this.ddlLookUp.ApplyStyle(this.dropDownListStyle);
-			if (this.DropDownListCssClass != null)
-				this.ddlLookUp.CssClass = this.DropDownListCssClass;
+			ApplyChildStyles();
 			base.Render(writer); 
 
 			// A hidden input named with this control's UniqueID makes the page post data under
