@@ -155,14 +155,13 @@ namespace AlvoVex.Golden.Drawing
                     if (bitsPerPixel < 8)
                     {
                         // Several pixels share one byte, most significant bits first.
-                        byte* resizedBase = (byte*)bitmapByteResized.ToPointer();
                         byte* originalBase = (byte*)bitmapByteOriginal.ToPointer();
                         int pixelsPerByte = 8 / bitsPerPixel;
                         int mask = (1 << bitsPerPixel) - 1;
                         for (int y = 0; y < objResized.Height; ++y)
                         {
                             byte* srcRow = originalBase + (int)(Math.Floor(y * refRatio) * byteSizeOriginal);
-                            byte* dstRow = resizedBase + y * byteSizeResized;
+                            byte* dstRow = resizedPointer + y * byteSizeResized;
                             for (int x = 0; x < resizeWidth; ++x)
                             {
                                 int sx = (int)Math.Floor(x * refRatio);
