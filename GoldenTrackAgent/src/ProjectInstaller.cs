@@ -6,7 +6,7 @@ namespace GoldenTrackAgent
 {
 	/// <summary>
 	/// Installs the agent as the service GoldenTrackAgent, the name whose key under
-	/// System\ControlSet001\Services Main gives a description after the install.
+	/// System\CurrentControlSet\Services Main gives a description after the install.
 	/// </summary>
 	[RunInstaller(true)]
 	public class ProjectInstaller : System.Configuration.Install.Installer
