@@ -143,6 +143,28 @@ namespace AlvoVex.Tests
             Assert.Equal(new object[] { "Ana S. Souza", "Carla Dias" }, Column("select name from People", "name"));
             Assert.Equal(new object[] { "111", "222", "777" }, (object[])Column("select phones from People where OID = 1", "phones")[0]);
             Assert.Equal(2, adapter.Fill(new DataSet()));
+
+            // A second Fill of a view reads it again; a text key finds the rows already held.
+            LightBaseDataAdapter count = new LightBaseDataAdapter("select count * from People", connection);
+            count.Fill(new DataSet());
+            Execute("delete from People where OID = 3");
+            DataSet counted = new DataSet();
+            count.Fill(counted);
+            Assert.Equal(1, counted.Tables[0].Rows[0]["value"]);
+            LightBaseDataAdapter byName = new LightBaseDataAdapter("select * from People", connection) { KeyColumn = "name" };
+            DataSet named = new DataSet();
+            byName.Fill(named);
+            Assert.Equal(1, byName.Fill(named));
+            Assert.Single(named.Tables["People"].Rows);
+
+            // A refill meets the unique values of a set again, in the rows it already filled.
+            Execute("class Label extent Labels { string(20) title; set string(20) codes unique; }");
+            Execute("new Label { title = \"a\", codes = (\"x\", \"y\") }");
+            LightBaseDataAdapter labels = new LightBaseDataAdapter("select * from Labels", connection);
+            DataSet labelled = new DataSet();
+            labels.Fill(labelled);
+            labels.Fill(labelled);
+            Assert.Equal(2, labelled.Tables["codes"].Rows.Count);
         }
 
         [Fact]

@@ -88,10 +88,13 @@ namespace AlvoVex.Data.LightBaseProvider
 				Initialize();
 			}
             // View results skip the key-based merge: the whole result is merged at once, and the
-            // count is of the dataset's first table, including any rows it already held.
+            // count is of the dataset's first table, including any rows it already held. The
+            // reader is dropped, as below, so the next Fill runs the select again.
             if (objReader is LightBaseViewDataReader)
             {
                 objDataSet.Merge(((LightBaseViewDataReader)objReader).ViewData);
+                objReader.Close();
+                objReader = null;
                 // return the result set as table
                 return objDataSet.Tables[0].Rows.Count;
             }
@@ -150,7 +153,7 @@ namespace AlvoVex.Data.LightBaseProvider
 							throw(new InvalidOperationException("Key column not found in result set!"));
 						}
 						//try to find the key
-						DataRow [] rowsKey = objMainDataTable.Select(sKeyColumn + "=" + objReader[sKeyColumn]);
+						DataRow [] rowsKey = objMainDataTable.Select(GetKeyFilter());
 						if (rowsKey.Length > 1 )
 						{
 							throw(new LightBaseException(sKeyColumn + " column do not identifier a object!"));
@@ -323,7 +326,7 @@ namespace AlvoVex.Data.LightBaseProvider
 				((LightBaseConnectedDataReader)objReader).AddMember(sKeyColumn);
 			}
 			//search for key in main table
-			DataRow [] rowsKey = objMainDataTable.Select(sKeyColumn + "=" + objReader[sKeyColumn] );
+			DataRow [] rowsKey = objMainDataTable.Select(GetKeyFilter());
 			if ( rowsKey.Length == 0 ) // add the row	
 			{
 				objMainDataRow = null;
@@ -337,16 +340,18 @@ namespace AlvoVex.Data.LightBaseProvider
 		}
 		/// <summary>
 		/// Called after a ConstraintException. Copies every column except unique and read-only ones
-		/// into the row already in the table. It throws when no row matches the reader's key.
+		/// into the row already in the table. It throws when no row matches the reader's key, or in a
+		/// child table the row's _parent and _key.
 		/// </summary>
 		private DataRow UpdateRow(DataTable objDataTable, DataRow objDataRow,ConstraintException ParentException )
 		{
-			//search for key in main table
-			DataRow [] rowsKey = objDataTable.Select(sKeyColumn + "=" + objReader[sKeyColumn] );
+			//search for key in main table, or for _parent and _key in a child table, which has no key column
+			string sFilter = objDataTable.Columns.Contains(sKeyColumn) ? GetKeyFilter() : "_parent=" + objDataRow["_parent"] + " and _key=" + objDataRow["_key"];
+			DataRow [] rowsKey = objDataTable.Select(sFilter);
 			//if not found - the table is inconsistent
 			if ( rowsKey.Length == 0 ) 
 			{
-				throw new LightBaseException("Could not find object with " + sKeyColumn + " = " + objReader[sKeyColumn]+ ". DataBase is inconsistent.",ParentException);
+				throw new LightBaseException("Could not find object with " + sFilter + ". DataBase is inconsistent.",ParentException);
 			}
 			//copy changes in the found row
 			DataRow objDetailRow = rowsKey[0];
@@ -360,6 +365,16 @@ namespace AlvoVex.Data.LightBaseProvider
 			}
 			return objDetailRow;
 
+		}
+		/// <summary>
+		/// The filter that finds the reader's current object by its key. A text key is quoted,
+		/// with its quotes doubled.
+		/// </summary>
+		private string GetKeyFilter()
+		{
+			if (objReader[sKeyColumn] is string)
+				return sKeyColumn + "='" + ((string)objReader[sKeyColumn]).Replace("'", "''") + "'";
+			return sKeyColumn + "=" + objReader[sKeyColumn];
 		}
 		#endregion
 		/// <summary>
