@@ -295,6 +295,9 @@ namespace AlvoVex.Data.LightBaseProvider.ObjectMap
 		{
 			if(objBase.RestoreOL(sViewName))
 			{
+				// The restored list is stored under this cursor's view name, as Order does, so
+				// Sincronize's ActivateMyView keeps it instead of going back to the old list.
+				objBase.StoreOL(this.sViewName);
 				Sincronize();
 				return true;
 			}
