@@ -174,6 +174,8 @@ namespace AlvoVex.Tests
             Assert.Contains("onchange=\"preview(&quot;photo_", html);
             Assert.Contains("src=\"/aspnet_client/alvovex/scripts/imagebox.js\"", html);
             Assert.Contains("/aspnet_client/alvovex/images/no_image.gif", html);
+            box.ImageUrl = "/examples/image.ashx?image=photo";
+            Assert.Equal("image.ashx", box.FileName);
         }
 
         [Fact]
@@ -324,6 +326,8 @@ namespace AlvoVex.Tests
             Assert.Equal("edit", loader.ControlParams["mode"]);
             Assert.Equal("", loader.ControlParams["flag"]);
             Assert.False(loader.IsPostBack);
+            loader.ControlURL = "~/parts/list.ascx";
+            Assert.Empty(loader.ControlParams);
         }
 
         class StateOfLoader : UserControlLoader

@@ -663,11 +663,10 @@ namespace AlvoVex.Web.UI
 			get
 			{
 				string tempFileName = "";
-				// FileInfo is used only to take the last path segment of ImageUrl, for example
+				// The last path segment of ImageUrl, without its query string, for example
 				// "/img/a/photo.jpg" gives "photo.jpg".
 				if (HasImage()) {
-					System.IO.FileInfo fi = new FileInfo(ImageUrl);
-					tempFileName = fi.Name;
+					tempFileName = Path.GetFileName(ImageUrl.Split('?')[0]);
 				}
 
 				// A non-empty upload wins over the current image. GetFileName strips any client

@@ -294,9 +294,9 @@ namespace AlvoVex.Web.UI
 		/// </summary>
 		protected void BuildURLParams()
 		{
+			m_objControlParams.Clear();
 			if (ControlURL.IndexOf('?') != -1)
 			{
-				m_objControlParams.Clear();
 				// Example: "~/x.ascx?a=1&b" gives a="1" and b="". Values are not URL-decoded. A
 				// repeated key is joined by NameValueCollection into one comma-separated value.
 				string strParams = ControlURL.Substring(ControlURL.IndexOf('?')+1, ControlURL.Length-ControlURL.IndexOf('?')-1);
